@@ -23,7 +23,7 @@ public class TaskPanel : PanelBase
         if(CharacterListPanel.accessName != "AchievementPanel")
         {
             UIManager.getInstance().activePanel(CharacterListPanel.accessName, false);
-            UIManager.getInstance().activePanel("AchievementPanel");
+            UIManager.getInstance().activePanel("AchievementPanel", true);
             CharacterListPanel.accessName = "AchievementPanel";
         }      
     }
@@ -36,7 +36,7 @@ public class TaskPanel : PanelBase
         if(CharacterListPanel.accessName != "TasktPanel")
         {
             UIManager.getInstance().activePanel(CharacterListPanel.accessName, false);
-            UIManager.getInstance().activePanel("TasktPanel");
+            UIManager.getInstance().activePanel("TasktPanel", true);
             CharacterListPanel.accessName = "TasktPanel";
         }
     }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A bomb the boss drops on the road.
+/// </summary>
+public class BossAnJieBoom : BossObstacleBase
+{
+}

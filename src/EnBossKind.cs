@@ -1,0 +1,5 @@
+public enum EnBossKind
+{
+	BossAnJieInit,
+	BossAnJieBack
+}

@@ -1,0 +1,7 @@
+public enum MoveAxis
+{
+	Forword,
+	Back,
+	Left,
+	Right
+}

@@ -1,0 +1,7 @@
+public enum PartType
+{
+	View,
+	Obstacle,
+	Start,
+	NewMap
+}

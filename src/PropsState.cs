@@ -1,0 +1,12 @@
+public enum PropsState
+{
+	None,
+	Fly,
+	Resist,
+	Attack,
+	SurperMan,
+	AbsorbStars,
+	DoubleStars,
+	PropsEnd,
+	BlinkSuperMan
+}

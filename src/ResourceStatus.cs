@@ -1,0 +1,7 @@
+public enum ResourceStatus
+{
+	RS_INIT,
+	RS_LOADING,
+	RS_LOADED,
+	RS_FINI
+}

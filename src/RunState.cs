@@ -1,0 +1,8 @@
+public enum RunState
+{
+	Run,
+	Buffer,
+	GyroFly,
+	GyroSli,
+	GyroTouchMove
+}

@@ -1,0 +1,7 @@
+public enum SpecialColState
+{
+	None,
+	Ground,
+	OverHead,
+	Fall
+}

@@ -1,0 +1,1 @@
+public delegate void onLoaded(string name, UnityEngine.Object res);

@@ -1,0 +1,1 @@
+public delegate void onResourceGroupLoadUpdate(int offset, int total, string current);
