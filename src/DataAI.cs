@@ -249,13 +249,15 @@ public class DataAI
         if (ob["itemAIList"] != null)
         {
             itemAIList.Clear();
-            // Each saved item becomes a one-element list, so saved item counts load as at most 1.
             for (i = 0; i < ob["itemAIList"].Count; i++)
             {
-                ItemAI temp = new ItemAI();
-                temp.initData(ob["itemAIList"][i]);
                 itemAIList.Add(new List<ItemAI>());
-                itemAIList[i].Add(temp);
+                for (int j = 0; j < ob["itemAIList"][i].Count; j++)
+                {
+                    ItemAI temp = new ItemAI();
+                    temp.initData(ob["itemAIList"][i][j]);
+                    itemAIList[i].Add(temp);
+                }
             }
         }
         //道具的个数

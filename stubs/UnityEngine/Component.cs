@@ -25,12 +25,12 @@ namespace UnityEngine
 			set { if (gameObjectField == null) base.name = value; else gameObjectField.name = value; }
 		}
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObjectField == null ? null : gameObjectField.tag; } set { gameObject.tag = value; } }
 
-		public bool CompareTag(string t) { return gameObject.tag == t; }
+		public bool CompareTag(string t) { return gameObjectField != null && gameObjectField.tag == t; }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
+		public T GetComponent<T>() where T : class { return gameObjectField == null ? null : gameObjectField.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
 		public Component[] GetComponents(Type type) { return gameObject.GetComponents(type); }

@@ -355,10 +355,13 @@ namespace UnityEngine
 			var parts = new List<string>();
 			var current = new StringBuilder();
 			bool quoted = false;
+			int depth = 0;
 			foreach (char ch in s)
 			{
 				if (ch == '"') quoted = !quoted;
-				if (ch == c && !quoted) { parts.Add(current.ToString()); current.Clear(); }
+				else if (ch == '(' && !quoted) depth++;
+				else if (ch == ')' && !quoted) depth--;
+				if (ch == c && !quoted && depth == 0) { parts.Add(current.ToString()); current.Clear(); }
 				else current.Append(ch);
 			}
 			parts.Add(current.ToString());
