@@ -14,6 +14,9 @@ public static class Program
 			if (args[i] == "--data") Environment.SetEnvironmentVariable("GAME_DATA_PATH", args[i + 1]);
 			else if (args[i] == "--rank") Environment.SetEnvironmentVariable("RANK_SERVER_URL", args[i + 1]);
 		}
+		// Runs never reach the game's fixed rank server: without the setting it is the stand-in on this machine.
+		if (Environment.GetEnvironmentVariable("RANK_SERVER_URL") == null)
+			Environment.SetEnvironmentVariable("RANK_SERVER_URL", "http://127.0.0.1:5080/Home/Index");
 		GameDriver driver = GameDriver.Boot();
 		Console.WriteLine("MainScene started. Commands: show, click PATH, key NAME, swipe left|right|up|down, tilt X, wait SECONDS, quit");
 		string line;

@@ -7,7 +7,8 @@ public class HttpData
 
     private static HttpData instance;
 
-    private string url = "http://203.0.113.10:80/Home/Index";
+    // The rank server; the setting RANK_SERVER_URL points it elsewhere.
+    private string url = System.Environment.GetEnvironmentVariable("RANK_SERVER_URL") ?? "http://203.0.113.10:80/Home/Index";
 
     // 传递来的存档文件名称
     private string m_FileName = string.Empty;

@@ -30,7 +30,8 @@ public class PlayerDeathPanel : PanelBase
     /// <summary>
     /// Endpoint for score uploads made by UpdateScore.
     /// </summary>
-    private string _url = "http://203.0.113.10:80/Home/Index";
+    // The rank server; the setting RANK_SERVER_URL points it elsewhere.
+    private string _url = System.Environment.GetEnvironmentVariable("RANK_SERVER_URL") ?? "http://203.0.113.10:80/Home/Index";
     
     void Awake()
     {
