@@ -36,7 +36,13 @@ public class GameDriver
 			if (type.IsGenericTypeDefinition) continue;
 			foreach (System.Reflection.FieldInfo f in type.GetFields(flags))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+			if (type.TypeInitializer == null) continue;
+			// ConstructorInfo.Invoke no longer runs a static constructor twice; a call in a dynamic method does.
+			var rerun = new System.Reflection.Emit.DynamicMethod("rerun", null, Type.EmptyTypes, type.Module, true);
+			System.Reflection.Emit.ILGenerator il = rerun.GetILGenerator();
+			il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
+			il.Emit(System.Reflection.Emit.OpCodes.Ret);
+			rerun.Invoke(null, null);
 		}
 	}
 

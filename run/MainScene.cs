@@ -40,6 +40,7 @@ public static class MainScene
 		}
 		sound.AddComponent<Sound>();
 		new GameObject("SDK").AddComponent<SDK>();
+		new GameObject("StarMgr").AddComponent<StarMgr>();
 
 		var scene = new GameObject("Scene");
 		scene.AddComponent<SceneControl>();

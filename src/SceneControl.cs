@@ -172,10 +172,9 @@ public class SceneControl : MonoBehaviour
 		if (id < -1)  {
 			virSceneID = 0;
 		}
-		if (id == -1)
+		else if (id == -1)
 		{
 			// Passing -1 advances to the next scene and wraps from the last index back to 0.
-			// Values below -1 are then assigned directly to virSceneID.
 			if (virSceneID >= sceneNameList.Count - 1){
 				virSceneID = -1;
 			}
@@ -225,6 +224,7 @@ public class SceneControl : MonoBehaviour
 	private void SectionsInfosParser(string sceneName)
     {
         viewDic.Clear();
+        obstacleDic.Clear();
 
         foreach (var sectionType in Enum.GetValues(typeof(SectionType)))
         {
@@ -234,7 +234,6 @@ public class SceneControl : MonoBehaviour
             viewInfo.InitIndexs();
             viewDic.Add((SectionType)sectionType, viewInfo);
             
-            obstacleDic.Clear();
             var viewCount = viewInfo.Names.Length;
             for (int i = 0; i < viewCount; i++)
             {

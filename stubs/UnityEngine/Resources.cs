@@ -43,7 +43,10 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
+		static readonly string[] builtIn = { "Diffuse", "Specular", "VertexLit", "Bumped Diffuse", "Transparent/Diffuse", "Unlit/Texture", "Unlit/Transparent", "Mobile/Diffuse", "Particles/Additive", "Particles/Alpha Blended" };
+
+		/// <summary>One of the engine's built-in shaders by name, else null.</summary>
+		public static Shader Find(string name) { return Array.IndexOf(builtIn, name) < 0 ? null : new Shader { name = name }; }
 	}
 
 	public class Material : Object
