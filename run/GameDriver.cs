@@ -86,9 +86,11 @@ public class GameDriver
 		if (go == null) return "no active object " + path;
 		Collider col = go.GetComponent<Collider>();
 		if (col != null && !col.enabled) return path + " does not take taps now";
-		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		if (go) go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
-		Engine.Step();
+		Engine.Step(() =>
+		{
+			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			if (go) go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+		});
 		return "";
 	}
 

@@ -67,7 +67,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame: Start, FixedUpdate and triggers, Update, coroutines and Invoke, LateUpdate, end of frame.</summary>
-		public static void Step()
+		public static void Step() { Step(null); }
+
+		/// <summary>One frame, with a tap or other input handled at the start of its Update, as NGUI's camera does.</summary>
+		public static void Step(Action input)
 		{
 			Time.BeginFrame();
 			Input.BeginFrame();
@@ -79,6 +82,7 @@ namespace UnityEngine
 			Physics.Step();
 			foreach (Animation a in Object.FindObjectsOfType(typeof(Animation)))
 				a.Advance(Time.deltaTime);
+			if (input != null) input();
 			foreach (MonoBehaviour b in live)
 				if (b.started && Runs(b)) Send(b, "Update", null);
 			RunInvokes();
