@@ -36,8 +36,18 @@ public class GameDriver
 			if (type.IsGenericTypeDefinition) continue;
 			foreach (System.Reflection.FieldInfo f in type.GetFields(flags))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+			if (type.TypeInitializer != null) RunTypeInitializer(type);
 		}
+	}
+
+	/// <summary>Runs the type's static initializer again (reflection's Invoke does nothing once it has run).</summary>
+	static void RunTypeInitializer(Type type)
+	{
+		var method = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);
+		var il = method.GetILGenerator();
+		il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
+		il.Emit(System.Reflection.Emit.OpCodes.Ret);
+		method.Invoke(null, null);
 	}
 
 	public static Transform Container

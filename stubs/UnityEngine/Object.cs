@@ -105,11 +105,16 @@ namespace UnityEngine
 			return copy;
 		}
 
-		/// <summary>Copies public fields and [SerializeField] fields, as Unity serializes them.</summary>
+		/// <summary>Copies public fields and [SerializeField] fields, as Unity serializes them (a List field is never null).</summary>
 		internal static void CopySerialized(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			foreach (FieldInfo f in SerializedFields(from.GetType()))
-				f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
+			{
+				object value = CopyValue(f.GetValue(from), map, 0);
+				if (value == null && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+					value = Activator.CreateInstance(f.FieldType);
+				f.SetValue(to, value);
+			}
 			if (from is Behaviour) ((Behaviour)to).enabledField = ((Behaviour)from).enabledField;
 		}
 
