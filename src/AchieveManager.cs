@@ -66,11 +66,10 @@ public class AchieveManager
 				   achieveList[i].achieveConfigData.require.num<=BeatAmount &&
 				   achieveList[i].state!=2)achieveList[i].state=1;
 				
-				// This lifetime check does not test state!=2, so it can reset a state of 2 back to
-				// 1.
 				if(achieveList[i].achieveConfigData.require.some==1 &&
 				   achieveList[i].achieveConfigData.require.map_id==-2 &&
-				   achieveList[i].achieveConfigData.require.num<=DataManager.instance.dataAI.all_CasualNae)achieveList[i].state=1;
+				   achieveList[i].achieveConfigData.require.num<=DataManager.instance.dataAI.all_CasualNae &&
+				   achieveList[i].state!=2)achieveList[i].state=1;
 			}
 		}
 	}
@@ -101,6 +100,8 @@ public class AchieveManager
 	public void OnAchieveGetItemUpdate()
 	{
 		int[] curNum = QuestManager.instance.getPropsCount();
+		for (int j=0; j<curNum.Length; j++)
+			DataManager.instance.dataAI.ItemGetNum[j] += curNum[j];
 
 		int max = achieveList.Count;
 		for (int i=0; i<max; i++)
@@ -111,12 +112,9 @@ public class AchieveManager
 			{
 				int item_id = achieveList[i].achieveConfigData.require.item_id;
 				
-				// Out-of-range item ids are skipped; this run's counts are added to the saved
-				// totals on each call.
+				// Out-of-range item ids are skipped.
 				if(item_id >= 0 && item_id < curNum.Length)
 				{
-					DataManager.instance.dataAI.ItemGetNum[item_id] += curNum[item_id];
-					
 					if(achieveList[i].achieveConfigData.require.num <= DataManager.instance.dataAI.ItemGetNum[item_id] && achieveList[i].state !=2)
 						achieveList[i].state = 1;
 				}
