@@ -36,18 +36,14 @@ public class GameDriver
 			if (type.IsGenericTypeDefinition) continue;
 			foreach (System.Reflection.FieldInfo f in type.GetFields(flags))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (type.TypeInitializer != null) RunTypeInitializer(type);
+			if (type.TypeInitializer == null) continue;
+			// ConstructorInfo.Invoke no longer runs a static constructor twice; a call in a dynamic method does.
+			var rerun = new System.Reflection.Emit.DynamicMethod("rerun", null, Type.EmptyTypes, type.Module, true);
+			System.Reflection.Emit.ILGenerator il = rerun.GetILGenerator();
+			il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
+			il.Emit(System.Reflection.Emit.OpCodes.Ret);
+			rerun.Invoke(null, null);
 		}
-	}
-
-	/// <summary>Runs the type's static initializer again (reflection's Invoke does nothing once it has run).</summary>
-	static void RunTypeInitializer(Type type)
-	{
-		var method = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);
-		var il = method.GetILGenerator();
-		il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
-		il.Emit(System.Reflection.Emit.OpCodes.Ret);
-		method.Invoke(null, null);
 	}
 
 	public static Transform Container
