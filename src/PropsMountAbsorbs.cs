@@ -19,7 +19,7 @@ public class PropsMountAbsorbs : PropsMountBase {
 	/// States with no mapped name, or whose clip is missing from the Animation component, are
 	/// ignored.
 	/// </summary>
-	public void ChangeAnimation(AnimManagerBase.EnAnimState en_state)
+	public override void ChangeAnimation(AnimManagerBase.EnAnimState en_state)
 	{
 		string animationName=getAnimationName(en_state);
 		if(null!=animationName && null!=animation[animationName]){
