@@ -72,17 +72,11 @@ public class CharacterManager {
 	}
 
 	protected CharacterXmlConfigData _characterData;
-	/// <summary>
-	/// Cached on first read, so a later change to nowID is not reflected here.
-	/// </summary>
 	public CharacterXmlConfigData CharacterData
 	{
 		get{
-			if( _characterData == null)
-			{
-				int index= _nowID;
-				_characterData = characterList[index];
-			}
+			int index= _nowID;
+			_characterData = characterList[index];
 			return _characterData;
 		}
 	}

@@ -197,7 +197,7 @@ public class CharacterValue : MonoBehaviour
 				centerObj = uiChi.centeredObject.name;
 				if (centerObj == name)
 				{
-					if (!IsInvoking("OnPlayStandSound"))
+					if (!IsInvoking("OnPlayStandBySound"))
 					{
 						Invoke("OnPlayStandBySound", 0.2f);
 					}

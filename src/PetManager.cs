@@ -75,6 +75,9 @@ public class PetManager
         initData();
     }
     public void initData(){
+        add_item_time = 0;
+        add_score = 0;
+        add_DB = 0;
         for (int i = 0; i < petList.Count; i++)
         {
             PetXmlConfigData data = petList[i];

@@ -198,9 +198,8 @@ public class PetPanel : PanelBase
     {
         UISprite intimacyIco = GameObject.Find("IntimacyIco").GetComponent("UISprite") as UISprite;
         UILabel intimacyLabel = GameObject.Find("IntimacyLabel").GetComponent("UILabel") as UILabel;
-        // Reads the field currentPet, not the parameter i, so during initPetList the max-level
-        // check uses whichever pet is selected. Example: ability.Length 6 means level 5 is max.
-        if (PetManager.instance.petList[currentPet].level >= PetManager.instance.petList[currentPet].petConfigData.ability.Length - 1)
+        // Example: ability.Length 6 means level 5 is max.
+        if (PetManager.instance.petList[i].level >= PetManager.instance.petList[i].petConfigData.ability.Length - 1)
         {
             intimacyLabel.text = "0";
         }
