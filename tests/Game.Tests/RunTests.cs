@@ -1,13 +1,15 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class RunTests
 {
 	// The Start button of the characters screen; the run's first straight has stars in the middle lane and a block at its end.
-	static GameDriver StartRun(int diamonds = 0)
+	static GameDriver StartRun(int diamonds = 0, int tools = 0)
 	{
 		var game = Play.Boot();
 		DataManager.instance.dataAI.diamond = diamonds;
+		DataManager.instance.upDataToolAoto(ItemMannger.instance.naeBroadItem_constId, tools);
 		game.Click("CharacterListPanel/StartButtonSprite/StartButton");
 		Assert.True(UIManager.getInstance().isPanelActive("LoadingPanel"));
 		return game;
@@ -16,10 +18,16 @@ public class RunTests
 	[Fact]
 	public void ARunFromTheStartButtonCollectsStarsDiesAndEndsOnTheResults()
 	{
-		var game = StartRun();
-		game.Wait(12f);
-		Assert.True(UIManager.getInstance().isPanelActive("MainScenePanel"));
+		var game = StartRun(tools: 2);
+		game.Wait(2f);
+		string offer = game.Show();
+		Assert.Contains("item1/count_lab: \"2\"", offer);
+		Assert.DoesNotContain("item2", offer);
+		game.Wait(10f);
 		Assert.True(Game.GetInstance().CurrantStar > 0);
+		string hud = game.Show();
+		Assert.Contains("StarBg/StarLabel: \"" + Game.GetInstance().CurrantStar + "\"", hud);
+		Assert.Contains("ScoreLabel: \"" + Game.GetInstance().CurrantScore.ToString("f0") + "\"", hud);
 		game.Wait(20f);
 		Assert.Equal(PlayerState.Death, Game.GetInstance().playerState);
 		Assert.True(UIManager.getInstance().isPanelActive("PlayerDeathPanel"));
@@ -34,6 +42,8 @@ public class RunTests
 		Assert.Equal(stars, DataManager.instance.dataAI.star);
 		Assert.True(DataManager.instance.dataAI.topScore > 0);
 
+		game.Click("ClearPagePanel/ButtonSprite/Button_Share");
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Sceenshot.png")));
 		game.Click("ClearPagePanel/ButtonSprite/Button_Main");
 		Assert.Contains("TopScore: \"" + DataManager.instance.dataAI.topScore.ToString("n0") + "\"", game.Show());
 		Assert.Null(PlayerControl.Pc);
@@ -41,10 +51,17 @@ public class RunTests
 	}
 
 	[Fact]
-	public void ARevivePaysDiamondsAndTheRunGoesOn()
+	public void ARevivePaysDiamondsAndWithoutThemOpensTheShop()
 	{
-		var game = StartRun(diamonds: 10);
+		var game = StartRun();
 		game.Wait(32f);
+		game.Click("PlayerDeathPanel/PauseBg/ResureBtn");
+		Assert.True(UIManager.getInstance().isPanelActive("ShopMarkPanel"));
+		Assert.Equal(PlayerState.Death, Game.GetInstance().playerState);
+		Assert.Equal(0, DataManager.instance.dataAI.diamond);
+
+		DataManager.instance.dataAI.diamond = 10;
+		game.Click("ShopMarkPanel/MoneyPanel/Btn_Back");
 		int cost = Game.GetInstance().Cost;
 		game.Click("PlayerDeathPanel/PauseBg/ResureBtn");
 		Assert.Equal(10 - cost, DataManager.instance.dataAI.diamond);
@@ -76,7 +93,7 @@ public class RunTests
 	}
 
 	[Fact]
-	public void KeysAndSwipesChangeLane()
+	public void KeysAndSwipesChangeLaneAndTheRoadTurns()
 	{
 		var game = StartRun();
 		game.Wait(12f);
@@ -86,6 +103,12 @@ public class RunTests
 		game.Swipe("right");
 		game.Wait(0.5f);
 		Assert.Equal(0f, PlayerControl.Pc.PlayerBody.localPosition.x, 2);
+
+		// Off the middle lane the block at the straight's end is passed and the fork after it turns left.
+		game.Swipe("left");
+		game.Wait(22f);
+		Assert.Equal(PlayerState.Alive, Game.GetInstance().playerState);
+		Assert.Equal(Vector3.left, Game.GetInstance().MoveDirection);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
