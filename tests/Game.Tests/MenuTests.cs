@@ -164,6 +164,12 @@ public class MenuTests
 		game.Click(Right);
 		game.Wait(1f);
 		Assert.Equal(1, CharacterManager.instance.CharacterData.id);
+		game.Click(Left);
+		game.Wait(1f);
+		game.Click("CharacterListPanel/StartButtonSprite/StartButton");
+		game.Wait(2f);
+		Assert.Equal("player_goose_1", PlayerControl.Pc.transform.root.name);
+		Assert.Equal(1, CharacterManager.instance.CharacterData.id);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -200,7 +206,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void TheBottomBarGoesBackAndItsMapTabOpensNotYetPanel()
+	public void TheBottomBarTabsAndTheMoneyBackButtonSwitchScreens()
 	{
 		var game = OpenPets();
 		game.Click(Bar + "BtnMap");
@@ -208,15 +214,26 @@ public class MenuTests
 		Assert.Contains("[NotYetPanel]", game.Show());
 		game.Click("NotYetPanel");
 		Assert.DoesNotContain("[NotYetPanel]", game.Show());
-
 		game.Click(Bar + "BtnBaby");
 		Assert.Contains("[PetPanel]", game.Show());
+
+		foreach (string[] tab in new[] { new[] { "ButtomBtnBar/SprBarBg/BtnTask", "TasktPanel" },
+			new[] { "ButtomBtnBar/SprBarBg/BtnAchievement", "AchievementPanel" }, new[] { "MoneyPanel/Sprite/RankButton", "RankListPanel" } })
+		{
+			game.Click("PetPanel/" + tab[0]);
+			game.Wait(0.2f);
+			Assert.StartsWith("[" + tab[1] + "]", game.Show());
+			game.Click(tab[1] + "/MoneyPanel/Btn_Back");
+			game.Wait(0.2f);
+			Assert.StartsWith("[CharacterListPanel]", game.Show());
+			game.Click("CharacterListPanel/BottomMenu/PetButton");
+			game.Wait(0.2f);
+		}
+
 		game.Click(Bar + "BtnBack");
 		game.Wait(0.5f);
-		string screen = game.Show();
-		Assert.DoesNotContain("[PetPanel]", screen);
-		Assert.Contains("[CharacterListPanel]", screen);
-		Assert.Equal("CharacterListPanel", CharacterListPanel.accessName);
+		Assert.StartsWith("[CharacterListPanel]", game.Show());
+		Assert.DoesNotContain("[PetPanel]", game.Show());
 		Assert.Empty(Engine.Exceptions);
 	}
 
