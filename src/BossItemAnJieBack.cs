@@ -201,6 +201,15 @@ public class BossItemAnJieBack : BossItemBase
 		this.Invoke ("RemoveExplosionEffect", 4);
 	}
 
+	//删除爆炸特效
+	private void RemoveExplosionEffect ()
+	{
+		Transform t_BigExplo = base.transform.Find ("Explo_lianxu");
+		if (null != t_BigExplo) {
+			Destroy (t_BigExplo.gameObject);
+		}
+	}
+
 	protected override void OnMissHp (float f_missHp)
 	{
 		m_fHP -= f_missHp;

@@ -135,7 +135,8 @@ namespace UnityEngine
 					if (Time.time + 1e-4f < inv.due || !b.invokes.Contains(inv)) continue;
 					if (inv.repeat > 0f) inv.due += inv.repeat;
 					else b.invokes.Remove(inv);
-					if (!b.destroyed && b.gameObjectField != null && b.gameObjectField.activeInHierarchy) Call(b, inv.method, null, false);
+					// As in Unity, an Invoke still comes when the object has been deactivated meanwhile.
+					if (!b.destroyed && b.gameObjectField != null) Call(b, inv.method, null, false);
 				}
 			}
 		}
