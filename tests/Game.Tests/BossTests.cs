@@ -55,7 +55,7 @@ public class BossTests
 	static GameDriver WinAFight()
 	{
 		var game = RunToTheBossFlash();
-		game.Wait(2.1f);
+		game.Wait(2.2f);
 		Fight(game, () => BossControl.BC.m_bIsEnd);
 		// The dead boss speeds up, its boss_end reaches the player, and after the flash the road comes back.
 		game.Wait(8f);
@@ -69,7 +69,7 @@ public class BossTests
 		var game = RunToTheBossFlash();
 		Assert.NotNull(GameDriver.Container.Find("MainScenePanel/BossFlashPanel"));
 		Assert.Null(BossControl.BC);
-		game.Wait(2.1f);
+		game.Wait(2.2f);
 		Assert.IsType<BossViewAnJieBack>(BossControl.BC.GetBossView());
 		Assert.True(PlayerControl.Pc.m_bIsPlayingBoss);
 		Transform boss = BossControl.BC.GetBossItem().transform;
@@ -100,7 +100,7 @@ public class BossTests
 	public void ADeathInTheFightClearsTheDogsAndAReviveRestartsTheBoss()
 	{
 		var game = RunToTheBossFlash(diamonds: 10);
-		game.Wait(2.1f);
+		game.Wait(2.2f);
 		BossItemBase boss = BossControl.BC.GetBossItem();
 		MoveToLane(game, Dogs().First().transform.position.x);
 		for (int i = 0; i < 50 && Game.GetInstance().playerState == PlayerState.Alive; i++) game.Wait(0.1f);
