@@ -223,4 +223,34 @@ public class PowerUpTests
 		Assert.Equal(6f * G.MoveDistance, G.CurrantScore, 1);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void AtTheScoreThresholdTheBonusFlightLiftsThePlayerThroughTheStarGameAndBringsItBackToTheRoad()
+	{
+		// A save with the top nae level: the magnet's points then pass the first threshold as the next straight begins.
+		var game = StartRun(1, g => DataManager.instance.dataAI.NE_DB = 99);
+		RunTo(game, -3f);
+		game.Key("A");
+		WaitFor(game, () => PlayerControl.Pc.PlayerRigid.GetComponent<FlyUpGetStarControl>() != null);
+		Assert.Equal(RunState.GyroTouchMove, G.runState);
+		Assert.Equal(1, SceneControl.Instance.FlyUpGetStarIndex);
+		// The finger drags the goose to the middle, where the stars are.
+		game.Swipe("up");
+		float stars = G.CurrantStar;
+		game.Wait(2f);
+		Assert.NotNull(GameObject.Find("stargame001/starParent/xingxingPanel"));
+		Assert.True(PlayerControl.Pc.PlayerRigid.localPosition.y > 10f);
+
+		WaitFor(game, () => G.runState == RunState.Run, 10f);
+		Assert.True(G.CurrantStar >= stars + 10);
+		Assert.Null(PlayerControl.Pc.PlayerRigid.GetComponent<FlyUpGetStarControl>());
+		Assert.Contains("StarLabel: \"" + G.CurrantStar + "\"", game.Show());
+		Vector3 from = PlayerControl.Pc.Player.position;
+		game.Wait(3f);
+		Assert.Null(GameObject.Find("stargame001"));
+		Assert.True(PlayerControl.Pc.PlayerRigid.localPosition.y < 0.1f);
+		Assert.True((PlayerControl.Pc.Player.position - from).magnitude > 10f);
+		Assert.Equal(PlayerState.Alive, G.playerState);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
