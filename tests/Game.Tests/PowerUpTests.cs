@@ -47,6 +47,7 @@ public class PowerUpTests
 		// 10 s of ItemConfig's magnet and 1 s of the save's first pet, whose ability is the magnet.
 		Assert.Equal(11f, G.propsAbsorbStarsTime_f);
 		Assert.NotNull(Body.Find("child_tiantian"));
+		Assert.NotNull(GameObject.Find("citie"));
 		Assert.Contains("ItemSprite/ItemIco: sprite=uiItem_ico_tiantian", game.Show());
 
 		RunTo(game, 40f);
@@ -112,6 +113,7 @@ public class PowerUpTests
 		RunTo(game, 133f);
 		Assert.Equal(PropsState.Attack, G.propsState);
 		Assert.NotNull(PlayerControl.Pc.m_bulletControl);
+		Assert.NotNull(GameObject.Find("jiqiang"));
 		Assert.Contains("ItemSprite/ItemIco: sprite=uiItem_ico_shitou", game.Show());
 		game.Key("D");
 
