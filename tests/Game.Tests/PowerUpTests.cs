@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Power-ups picked up on the first straight of a run (road along +z from 0). DaQiao (scene 1, dq_straight_ob_b):
+/// Power-ups picked up on the first straight of a run (road along +z from 0). DaQiao (scene 1, dq_straight_obstacle_b):
 /// magnet in the left lane at z 10, double stars in the right lane at z 10, shield in the right lane at z 100; stars
-/// in the middle lane at z 20..32, a block in the middle lane at z 170. AnJie (scene 0, aj_straight_ob_b): gyro fly in
+/// in the middle lane at z 20..32, a block in the middle lane at z 170. AnJie (scene 0, aj_straight_obstacle_b): gyro fly in
 /// the right lane at z 10, super man in the left lane at z 20, a tilt-slide zone over z 40..70, a road block in the
 /// middle lane at z 88, the machine gun in the left lane at z 130, a block in the middle lane at z 170.
 /// </summary>
@@ -78,7 +78,7 @@ public class PowerUpTests
 		RunTo(game, 18f);
 		Material[] doubled = G.DoubleStarsMatGroup;
 		Assert.NotNull(doubled[0]);
-		Assert.Equal(doubled[1], GameObject.Find("dq_straight_ob_b/Star32").renderer.materials[1]);
+		Assert.Equal(doubled[1], GameObject.Find("dq_straight_obstacle_b/Star32").renderer.materials[1]);
 		Assert.Contains("ItemSprite/ItemIco: sprite=uiItem_ico_sendie", game.Show());
 
 		RunTo(game, 36f);
@@ -117,7 +117,7 @@ public class PowerUpTests
 		Assert.Contains("ItemSprite/ItemIco: sprite=uiItem_ico_shitou", game.Show());
 		game.Key("D");
 
-		GameObject block = GameObject.Find("aj_straight_ob_b/Block");
+		GameObject block = GameObject.Find("aj_straight_obstacle_b/Block");
 		WaitFor(game, () => !block.activeSelf, 5f);
 		Assert.True(PlayerControl.Pc.Player.position.z < 165f);
 		Assert.NotNull(GameObject.Find("gunBullet"));
@@ -142,7 +142,7 @@ public class PowerUpTests
 		Assert.Equal(HandState.Horizontal, G.HandState);
 		Assert.Equal(0f, Body.localPosition.x, 2);
 
-		GameObject roadblock = GameObject.Find("aj_straight_ob_b/roadblock");
+		GameObject roadblock = GameObject.Find("aj_straight_obstacle_b/roadblock");
 		RunTo(game, 100f);
 		Assert.False(roadblock.activeSelf);
 		Assert.Equal(PlayerState.Alive, G.playerState);
