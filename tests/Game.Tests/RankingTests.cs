@@ -29,15 +29,15 @@ public class RankingTests
 	}
 
 	[Fact]
-	public void ANewTopScoreReachesTheServerAndComesBackInTheList()
+	public async System.Threading.Tasks.Task ANewTopScoreReachesTheServerAndComesBackInTheList()
 	{
 		RankServer server = StartServer(out string url);
 		try
 		{
 			using (var http = new HttpClient())
 			{
-				http.GetStringAsync(url + "/GetUid?uuid=another-device&uname=rival").Wait();
-				http.GetStringAsync(url + "/Update?uid=1&score=500&star=20").Wait();
+				await http.GetStringAsync(url + "/GetUid?uuid=another-device&uname=rival");
+				await http.GetStringAsync(url + "/Update?uid=1&score=500&star=20");
 			}
 			Environment.SetEnvironmentVariable("RANK_SERVER_URL", url);
 			var game = GameDriver.Boot(Play.NewSaveFolder());
