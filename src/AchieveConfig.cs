@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Achievement rows from dat/AchieveConfig.xml; ids equal row positions (AchieveManager uses the index as id).
 /// </summary>
@@ -14,10 +10,7 @@ public static class AchieveConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/AchieveConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.AchieveConfig));
-		config = serializer.Deserialize(stream) as Schemas.AchieveConfig;
+		config = Config.loadLocalXml<Schemas.AchieveConfig>("/dat/AchieveConfig.xml");
 	}
 
 	public static Schemas.AchieveConfigAchieveAttr[] getAll()

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Character rows from dat/CharacterConfig.xml. Each character lists one ability row per level from -1 (not
 /// owned) up to its top level, so findAttrByAbility answers for every level a save can hold.
@@ -15,10 +11,7 @@ public static class CharacterConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/CharacterConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.CharacterConfig));
-		config = serializer.Deserialize(stream) as Schemas.CharacterConfig;
+		config = Config.loadLocalXml<Schemas.CharacterConfig>("/dat/CharacterConfig.xml");
 	}
 
 	public static Schemas.CharacterConfigCharacterAttr[] getAll()

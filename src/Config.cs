@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 
 /// <summary>
 /// Shared helpers for the local xml configs under Resources/dat, and the global sound switch.
@@ -43,6 +44,17 @@ public static class Config
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(text);
 		return doc;
+	}
+
+	/// <summary>
+	/// Reads a config shipped in Resources (see getLocalXmlDoc) into its xsd class.
+	/// </summary>
+	public static T loadLocalXml<T>(string path) where T : class
+	{
+		XmlDocument doc = getLocalXmlDoc(path);
+		MemoryStream stream = new MemoryStream(StringToUTF8ByteArray(ConvertXmlToString(doc)));
+		XmlSerializer serializer = new XmlSerializer(typeof(T));
+		return serializer.Deserialize(stream) as T;
 	}
 
 	public static byte[] StringToUTF8ByteArray(string pXmlString)

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
 using Schemas;
 
 /// <summary>
@@ -28,10 +25,7 @@ public class ConfigGenetic
 	/// </summary>
 	public void LoadConfig()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/SceneConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.SceneConfig));
-		sceneConfig = serializer.Deserialize(stream) as Schemas.SceneConfig;
+		sceneConfig = Config.loadLocalXml<Schemas.SceneConfig>("/dat/SceneConfig.xml");
 	}
 
 	public SceneConfigStyle[] GetScenes()

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Fixed nae level table (level = row position, cumulative totals) from dat/FixedNeConfig.xml.
 /// </summary>
@@ -14,9 +10,6 @@ public static class FixedNeConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/FixedNeConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.FixedNeConfig));
-		config = serializer.Deserialize(stream) as Schemas.FixedNeConfig;
+		config = Config.loadLocalXml<Schemas.FixedNeConfig>("/dat/FixedNeConfig.xml");
 	}
 }

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Item rows (ids 0..10) from dat/ItemConfig.xml.
 /// </summary>
@@ -14,9 +10,6 @@ public static class ItemConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/ItemConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.ItemConfig));
-		config = serializer.Deserialize(stream) as Schemas.ItemConfig;
+		config = Config.loadLocalXml<Schemas.ItemConfig>("/dat/ItemConfig.xml");
 	}
 }

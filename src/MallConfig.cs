@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Shop goods (stars, diamonds, auto items) from dat/MallConfig.xml.
 /// </summary>
@@ -14,9 +10,6 @@ public static class MallConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/MallConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.MallConfig));
-		config = serializer.Deserialize(stream) as Schemas.MallConfig;
+		config = Config.loadLocalXml<Schemas.MallConfig>("/dat/MallConfig.xml");
 	}
 }

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Pet rows from dat/PetConfig.xml. Each pet lists one ability row per level from -1 (not owned) up
 /// to its top level, so findAttrByAbility answers for every level a save can hold.
@@ -15,10 +11,7 @@ public static class PetConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/PetConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.PetConfig));
-		config = serializer.Deserialize(stream) as Schemas.PetConfig;
+		config = Config.loadLocalXml<Schemas.PetConfig>("/dat/PetConfig.xml");
 	}
 
 	public static Schemas.PetConfigPetAttr[] getAll()

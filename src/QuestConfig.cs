@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Level quests (by difficulty type 0, 1, 2) and daily tasks from dat/QuestConfig.xml.
 /// </summary>
@@ -14,10 +10,7 @@ public static class QuestConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/QuestConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.QuestConfig));
-		config = serializer.Deserialize(stream) as Schemas.QuestConfig;
+		config = Config.loadLocalXml<Schemas.QuestConfig>("/dat/QuestConfig.xml");
 	}
 
 	/// <summary>

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// Rows of the old shop grid from dat/ShopConfig.xml; row 0 also gives each tab's item count.
 /// </summary>
@@ -14,10 +10,7 @@ public static class ShopConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/ShopConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.ShopConfig));
-		config = serializer.Deserialize(stream) as Schemas.ShopConfig;
+		config = Config.loadLocalXml<Schemas.ShopConfig>("/dat/ShopConfig.xml");
 	}
 
 	/// <summary>

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Xml;
-using System.Xml.Serialization;
-
 /// <summary>
 /// In-run nae level table (level = row position, cumulative totals) from dat/TempNeConfig.xml.
 /// </summary>
@@ -14,9 +10,6 @@ public static class TempNeConfig
 	/// </summary>
 	public static void loadFromLocal()
 	{
-		XmlDocument doc = Config.getLocalXmlDoc("/dat/TempNeConfig.xml");
-		MemoryStream stream = new MemoryStream(Config.StringToUTF8ByteArray(Config.ConvertXmlToString(doc)));
-		XmlSerializer serializer = new XmlSerializer(typeof(Schemas.TempNeConfig));
-		config = serializer.Deserialize(stream) as Schemas.TempNeConfig;
+		config = Config.loadLocalXml<Schemas.TempNeConfig>("/dat/TempNeConfig.xml");
 	}
 }
