@@ -86,20 +86,19 @@ namespace UnityEngine
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			var co = new Coroutine(this, routine, null);
-			coroutines.Add(co);
-			co.Step();
-			return co;
-		}
+		public Coroutine StartCoroutine(IEnumerator routine) { return RunCoroutine(routine, null); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			var routine = Engine.Call(this, methodName, value, true) as IEnumerator;
-			if (routine == null) return null;
+			return routine == null ? null : RunCoroutine(routine, methodName);
+		}
+
+		/// <summary>Starts a routine, running it to its first yield now; methodName is what StopCoroutine(string) matches.</summary>
+		internal Coroutine RunCoroutine(IEnumerator routine, string methodName)
+		{
 			var co = new Coroutine(this, routine, methodName);
 			coroutines.Add(co);
 			co.Step();

@@ -72,11 +72,10 @@ namespace UnityEngine
 		/// <summary>One frame, with a tap or other input handled at the start of its Update, as NGUI's camera does.</summary>
 		public static void Step(Action input)
 		{
-			Time.BeginFrame();
 			Input.BeginFrame();
 			List<MonoBehaviour> live = LiveBehaviours();
 			foreach (MonoBehaviour b in live)
-				if (!b.started && Runs(b)) { b.started = true; StartBehaviour(b); }
+				if (!b.started && Runs(b)) { b.started = true; Send(b, "Start", null); }
 			foreach (MonoBehaviour b in live)
 				if (b.started && Runs(b)) Send(b, "FixedUpdate", null);
 			Physics.Step();
@@ -96,18 +95,6 @@ namespace UnityEngine
 		static bool Runs(MonoBehaviour b)
 		{
 			return !b.destroyed && b.enabledField && b.gameObjectField != null && b.gameObjectField.activeInHierarchy;
-		}
-
-		static void StartBehaviour(MonoBehaviour b)
-		{
-			object result = Call(b, "Start", null, false);
-			var routine = result as System.Collections.IEnumerator;
-			if (routine != null)
-			{
-				var co = new Coroutine(b, routine, "Start");
-				b.coroutines.Add(co);
-				co.Step();
-			}
 		}
 
 		static List<MonoBehaviour> LiveBehaviours()
@@ -318,6 +305,11 @@ namespace UnityEngine
 				if (required) Debug.LogError("Method " + name + " not found on " + c.GetType().Name);
 				return null;
 			}
+			return Invoke(c, m, arg);
+		}
+
+		static object Invoke(Component c, MethodInfo m, object arg)
+		{
 			try
 			{
 				return m.Invoke(c, m.GetParameters().Length == 1 ? new[] { arg } : null);
@@ -334,9 +326,8 @@ namespace UnityEngine
 			if (!(c is MonoBehaviour)) return false;
 			MethodInfo m = FindMethod(c.GetType(), name, arg);
 			if (m == null) return false;
-			object result = Call(c, name, arg, false);
-			var routine = result as System.Collections.IEnumerator;
-			if (routine != null && name != "Start" && !c.destroyed) ((MonoBehaviour)c).StartCoroutine(routine);
+			var routine = Invoke(c, m, arg) as System.Collections.IEnumerator;
+			if (routine != null && !c.destroyed) ((MonoBehaviour)c).RunCoroutine(routine, name);
 			return true;
 		}
 

@@ -20,8 +20,6 @@ namespace UnityEngine
 		public static float timeScale { get { return timeScaleField; } set { timeScaleField = value; } }
 		public static float timeSinceLevelLoad { get { return timeField; } }
 
-		internal static void BeginFrame() { }
-
 		internal static void EndFrame()
 		{
 			frameCountField++;
