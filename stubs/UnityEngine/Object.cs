@@ -148,18 +148,12 @@ namespace UnityEngine
 			}
 			Type type = value.GetType();
 			if (type.IsPrimitive || type.IsEnum || value is string || depth > 8) return value;
-			if (type.IsArray)
+			Type element = ElementType(type);
+			if (element != null)
 			{
-				var array = (Array)value;
-				var copy = Array.CreateInstance(type.GetElementType(), array.Length);
-				for (int i = 0; i < array.Length; i++) copy.SetValue(CopyValue(array.GetValue(i), map, depth + 1), i);
-				return copy;
-			}
-			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-			{
-				var list = (IList)Activator.CreateInstance(type);
-				foreach (object item in (IList)value) list.Add(CopyValue(item, map, depth + 1));
-				return list;
+				var items = new List<object>();
+				foreach (object item in (IList)value) items.Add(CopyValue(item, map, depth + 1));
+				return MakeCollection(type, element, items);
 			}
 			if (type.IsDefined(typeof(SerializableAttribute), false) && !type.IsValueType && type.GetConstructor(Type.EmptyTypes) != null)
 			{
@@ -169,6 +163,27 @@ namespace UnityEngine
 				return copy;
 			}
 			return value;
+		}
+
+		/// <summary>The element type of an array or List type; null for any other type.</summary>
+		internal static Type ElementType(Type type)
+		{
+			if (type.IsArray) return type.GetElementType();
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+		}
+
+		/// <summary>An array or List of that type holding the items.</summary>
+		internal static object MakeCollection(Type type, Type element, List<object> items)
+		{
+			if (type.IsArray)
+			{
+				Array array = Array.CreateInstance(element, items.Count);
+				for (int i = 0; i < items.Count; i++) array.SetValue(items[i], i);
+				return array;
+			}
+			var list = (IList)Activator.CreateInstance(type);
+			foreach (object item in items) list.Add(item);
+			return list;
 		}
 
 		public static void Destroy(Object obj)

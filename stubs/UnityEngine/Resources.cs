@@ -260,20 +260,12 @@ namespace UnityEngine
 
 		static object Reference(GameObject root, string value, Type type, string file)
 		{
-			if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
+			Type element = Object.ElementType(type);
+			if (element != null)
 			{
-				Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
 				var items = new List<object>();
 				foreach (string part in value.Split(';')) items.Add(Reference(root, part, element, file));
-				if (type.IsArray)
-				{
-					Array array = Array.CreateInstance(element, items.Count);
-					for (int i = 0; i < items.Count; i++) array.SetValue(items[i], i);
-					return array;
-				}
-				var list = (IList)Activator.CreateInstance(type);
-				foreach (object item in items) list.Add(item);
-				return list;
+				return Object.MakeCollection(type, element, items);
 			}
 			string path = value.TrimStart('@');
 			string component = null, method = null;
@@ -319,19 +311,13 @@ namespace UnityEngine
 				if (type == typeof(Quaternion)) return Quaternion.Euler(f[0], f[1], f[2]);
 				return new Color(f[0], f[1], f[2], parts.Length > 3 ? f[3] : 1f);
 			}
-			if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
+			Type element = Object.ElementType(type);
+			if (element != null)
 			{
-				Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-				string[] parts = value.Length == 0 ? new string[0] : value.Split(';');
-				if (type.IsArray)
-				{
-					Array array = Array.CreateInstance(element, parts.Length);
-					for (int i = 0; i < parts.Length; i++) array.SetValue(Convert(parts[i], element), i);
-					return array;
-				}
-				var list = (IList)Activator.CreateInstance(type);
-				foreach (string part in parts) list.Add(Convert(part, element));
-				return list;
+				var items = new List<object>();
+				if (value.Length > 0)
+					foreach (string part in value.Split(';')) items.Add(Convert(part, element));
+				return Object.MakeCollection(type, element, items);
 			}
 			if (typeof(Object).IsAssignableFrom(type)) return Resources.Load(value, type);
 			throw new FormatException("cannot read " + value + " as " + type.Name);
