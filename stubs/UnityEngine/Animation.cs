@@ -29,8 +29,6 @@ namespace UnityEngine
 		public bool enabled { get; set; }
 		public int layer { get; set; }
 		public WrapMode wrapMode { get; set; }
-		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
-		public float normalizedSpeed { get { return length > 0f ? speed / length : speed; } set { speed = value * length; } }
 	}
 
 	public class Animation : Behaviour, IEnumerable
@@ -75,16 +73,10 @@ namespace UnityEngine
 
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(States.Values).GetEnumerator(); }
 
-		public int GetClipCount() { return States.Count; }
-
-		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
-
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			States[newName] = new AnimationState { name = newName, clip = clip, speed = 1f, weight = 1f, wrapMode = clip.wrapMode };
 		}
-
-		public void RemoveClip(string clipName) { States.Remove(clipName); }
 
 		public bool isPlaying { get { return current != null; } }
 
@@ -180,8 +172,6 @@ namespace UnityEngine
 	{
 		public float speed { get; set; }
 		public void Play(string stateName) { }
-		public void SetBool(string name, bool value) { }
-		public void SetTrigger(string name) { }
 		public void SetFloat(string name, float value) { }
 	}
 }

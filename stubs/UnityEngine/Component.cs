@@ -74,15 +74,12 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled { get { return enabledField && gameObjectField != null && gameObjectField.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal readonly List<Engine.Invocation> invokes = new List<Engine.Invocation>();
-
-		public bool useGUILayout { get; set; }
 
 		public static void print(object message) { Debug.Log(message); }
 
@@ -150,8 +147,6 @@ namespace UnityEngine
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	/// <summary>A running coroutine; it steps once a frame after Update, waiting on what it yields.</summary>
 	public sealed class Coroutine : YieldInstruction

@@ -74,11 +74,6 @@ namespace UnityEngine
 			if (value && activeInHierarchy) Engine.Activate(this);
 		}
 
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (GameObject go in Engine.Tree(this)) go.SetActive(state);
-		}
-
 		public bool CompareTag(string t) { return tag == t; }
 
 		internal Component AttachComponent(Type type, bool awaken)
@@ -205,11 +200,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			for (Transform t = transform; t != null; t = t.parent) Engine.SendToObject(t.gameObject, methodName, value);
-		}
-
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 
 		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
@@ -253,14 +243,6 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.AllSceneObjects())
 				if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			var list = new List<GameObject>();
-			foreach (GameObject go in Engine.AllSceneObjects())
-				if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-			return list.ToArray();
 		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }

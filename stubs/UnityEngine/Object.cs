@@ -17,8 +17,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objName; } set { objName = value; } }
 
-		public HideFlags hideFlags { get; set; }
-
 		public int GetInstanceID() { return instanceId; }
 
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
@@ -197,12 +195,6 @@ namespace UnityEngine
 			Engine.ScheduleDestroy(obj, delay);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (IsNull(obj)) return;
-			Engine.DestroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject;
@@ -238,20 +230,10 @@ namespace UnityEngine
 		internal virtual void OnDestroyedByEngine() { destroyed = true; }
 	}
 
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
-
 	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class HideInInspector : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public class ExecuteInEditMode : Attribute { }
 }

@@ -94,8 +94,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider { }
-
 	public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
 
 	public class Rigidbody : Component
@@ -105,11 +103,7 @@ namespace UnityEngine
 		[SerializeField] float m_Mass = 1f;
 		public bool useGravity { get { return m_UseGravity; } set { m_UseGravity = value; } }
 		public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
-		public float mass { get { return m_Mass; } set { m_Mass = value; } }
 		public Vector3 velocity { get; set; }
-		public Vector3 angularVelocity { get; set; }
-		public bool freezeRotation { get; set; }
-		public bool detectCollisions { get; set; }
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -119,9 +113,6 @@ namespace UnityEngine
 			else if (mode == ForceMode.VelocityChange) velocity += force;
 			else velocity += force / (mode == ForceMode.Acceleration ? 1f : m_Mass) * Time.deltaTime;
 		}
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void Sleep() { velocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
 	public struct RaycastHit
@@ -145,7 +136,6 @@ namespace UnityEngine
 
 		public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
 
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
 	}
 
 	public static class Physics
@@ -161,8 +151,6 @@ namespace UnityEngine
 			ignored[layer1, layer2] = ignore;
 			ignored[layer2, layer1] = ignore;
 		}
-
-		public static bool GetIgnoreLayerCollision(int layer1, int layer2) { return ignored[layer1, layer2]; }
 
 		internal static void Reset()
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's renderers, particles, cameras, lights, lightmaps and audio: plain objects that
+// Stand-in for the Unity engine's renderers, particles, cameras and audio: plain objects that
 // keep what is set on them. Nothing is drawn or heard.
 using System;
 
@@ -10,13 +10,6 @@ namespace UnityEngine
 		[SerializeField] Material[] m_Materials;
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
-		public bool castShadows { get; set; }
-		public bool receiveShadows { get; set; }
-		public int lightmapIndex { get; set; }
-		public Vector4 lightmapScaleOffset { get; set; }
-		public string sortingLayerName { get; set; }
-		public int sortingOrder { get; set; }
 
 		public Material[] sharedMaterials
 		{
@@ -41,16 +34,6 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer { }
 
-	public class TrailRenderer : Renderer { public float time { get; set; } }
-
-	public class LineRenderer : Renderer
-	{
-		public void SetPosition(int index, Vector3 position) { }
-		public void SetVertexCount(int count) { }
-	}
-
-	public class MeshFilter : Component { }
-
 	public class ParticleSystem : Component
 	{
 		[SerializeField] bool m_PlayOnAwake = true;
@@ -61,16 +44,7 @@ namespace UnityEngine
 		public float duration { get { return m_Duration; } }
 		public bool loop { get; set; }
 		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
-		public float startDelay { get; set; }
-		public float startLifetime { get; set; }
-		public float startSpeed { get; set; }
 		public float startSize { get; set; }
-		public Color startColor { get; set; }
-		public float emissionRate { get; set; }
-		public bool enableEmission { get; set; }
-		public float playbackSpeed { get; set; }
-		public int particleCount { get { return 0; } }
 		public float time { get; set; }
 
 		internal override void EngineAwake() { playing = m_PlayOnAwake; }
@@ -83,12 +57,9 @@ namespace UnityEngine
 		public void Clear() { }
 		public void Clear(bool withChildren) { }
 		public void Emit(int count) { }
-		public void Simulate(float t) { }
 		public bool IsAlive() { return playing; }
 		public bool IsAlive(bool withChildren) { return playing; }
 	}
-
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
 	/// <summary>A perspective camera of 60 degrees on the 640 x 960 screen, for the game's point conversions.</summary>
 	public class Camera : Behaviour
@@ -99,19 +70,11 @@ namespace UnityEngine
 		[SerializeField] int m_CullingMask = -1;
 		[SerializeField] float m_Depth;
 
-		public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
 		public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
-		public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
 		public int cullingMask { get { return m_CullingMask; } set { m_CullingMask = value; } }
 		public float depth { get { return m_Depth; } set { m_Depth = value; } }
-		public float nearClipPlane { get; set; }
-		public float farClipPlane { get; set; }
-		public Color backgroundColor { get; set; }
-		public CameraClearFlags clearFlags { get; set; }
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		public static Camera main
 		{
@@ -147,42 +110,6 @@ namespace UnityEngine
 			return transform.position + transform.rotation * local;
 		}
 
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 s = WorldToScreenPoint(position);
-			return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z);
-		}
-
-		public Vector3 ViewportToWorldPoint(Vector3 position)
-		{
-			return ScreenToWorldPoint(new Vector3(position.x * Screen.width, position.y * Screen.height, position.z));
-		}
-
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			Vector3 far = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
-			return new Ray(transform.position, far - transform.position);
-		}
-	}
-
-	public enum LightType { Spot, Directional, Point }
-
-	public class Light : Behaviour
-	{
-		public Color color { get; set; }
-		public float intensity { get; set; }
-		public LightType type { get; set; }
-	}
-
-	public class LightmapData
-	{
-		public Texture2D lightmapFar { get; set; }
-		public Texture2D lightmapNear { get; set; }
-	}
-
-	public static class LightmapSettings
-	{
-		public static LightmapData[] lightmaps { get; set; } = new LightmapData[0];
 	}
 
 	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
@@ -199,11 +126,7 @@ namespace UnityEngine
 		public float volume { get { return m_Volume; } set { m_Volume = Mathf.Clamp01(value); } }
 		public bool loop { get { return m_Loop; } set { m_Loop = value; } }
 		public bool playOnAwake { get { return m_PlayOnAwake; } set { m_PlayOnAwake = value; } }
-		public bool mute { get; set; }
-		public float pitch { get; set; } = 1f;
 		public float panLevel { get; set; }
-		public float pan { get; set; }
-		public float minDistance { get; set; }
 		public float maxDistance { get; set; }
 		public float time { get; set; }
 		public AudioRolloffMode rolloffMode { get; set; }
@@ -226,7 +149,6 @@ namespace UnityEngine
 		public void Pause() { startedAt = -1f; }
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 
 	public class AudioListener : Behaviour

@@ -36,9 +36,7 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-		public bool LoadImage(byte[] data) { return data != null; }
 		public void Apply() { }
-		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 
 	public class Shader : Object
@@ -62,17 +60,11 @@ namespace UnityEngine
 		public Shader shader { get; set; }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get; set; }
-		public Vector2 mainTextureScale { get; set; }
-		public int renderQueue { get; set; }
 		public void SetColor(string n, Color c) { properties[n] = c; }
 		public Color GetColor(string n) { object v; return properties.TryGetValue(n, out v) ? (Color)v : Color.white; }
 		public void SetFloat(string n, float f) { properties[n] = f; }
-		public float GetFloat(string n) { object v; return properties.TryGetValue(n, out v) ? (float)v : 0f; }
 		public void SetTexture(string n, Texture t) { properties[n] = t; }
 		public Texture GetTexture(string n) { object v; return properties.TryGetValue(n, out v) ? (Texture)v : null; }
-		public bool HasProperty(string n) { return properties.ContainsKey(n); }
-		public void SetTextureOffset(string n, Vector2 o) { mainTextureOffset = o; }
 		internal override Object CloneAsset() { return new Material(this); }
 	}
 

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get { return realField; } }
 		public static int frameCount { get { return frameCountField; } }
 		public static float timeScale { get { return timeScaleField; } set { timeScaleField = value; } }
-		public static float timeSinceLevelLoad { get { return timeField; } }
 
 		internal static void EndFrame()
 		{
@@ -49,7 +48,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
 		public Vector2 deltaPosition { get; internal set; }
 		public float deltaTime { get; internal set; }
@@ -68,9 +66,6 @@ namespace UnityEngine
 		public static Vector3 acceleration { get; private set; }
 
 		public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
-		public static bool GetKey(KeyCode key) { return pressed.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static bool anyKeyDown { get { return pressed.Count > 0; } }
 
 		public static int touchCount { get { return current.HasValue ? 1 : 0; } }
 
@@ -81,11 +76,6 @@ namespace UnityEngine
 		}
 
 		public static Touch[] touches { get { return current.HasValue ? new[] { current.Value } : new Touch[0]; } }
-
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
-		public static Vector3 mousePosition { get { return current.HasValue ? (Vector3)current.Value.position : Vector3.zero; } }
 
 		/// <summary>Queues one key press for the next frame.</summary>
 		public static void PressKey(KeyCode key) { queuedKeys.Enqueue(key); }
@@ -137,15 +127,6 @@ namespace UnityEngine
 
 		public static float value { get { return (float)rng.NextDouble(); } }
 
-		public static Vector3 insideUnitSphere
-		{
-			get
-			{
-				Vector3 v;
-				do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f);
-				return v;
-			}
-		}
 	}
 
 	public static class Debug
@@ -168,16 +149,12 @@ namespace UnityEngine
 
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void Break() { }
 	}
 
 	public static class Screen
 	{
 		public static int width { get { return 640; } }
 		public static int height { get { return 960; } }
-		public static bool fullScreen { get; set; }
-		public static int sleepTimeout { get; set; }
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
@@ -206,18 +183,10 @@ namespace UnityEngine
 
 		public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), "game-cache"); } }
 
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-
 		/// <summary>The game is built for Android, so the back key reads as Escape.</summary>
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
-		public static bool isEditor { get { return false; } }
-
 		public static string loadedLevelName { get; internal set; }
-
-		public static int targetFrameRate { get; set; }
-
-		public static bool runInBackground { get; set; }
 
 		/// <summary>Set once the game asks to quit; the start program then ends.</summary>
 		public static bool QuitRequested { get; private set; }
@@ -231,8 +200,6 @@ namespace UnityEngine
 		{
 			File.WriteAllBytes(Path.Combine(persistentDataPath, filename), new byte[0]);
 		}
-
-		public static void OpenURL(string url) { }
 
 		internal static void ResetQuit() { QuitRequested = false; }
 	}
@@ -250,6 +217,5 @@ namespace UnityEngine
 			}
 		}
 
-		public static string deviceModel { get { return "stand-in"; } }
 	}
 }

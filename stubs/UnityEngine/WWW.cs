@@ -131,7 +131,6 @@ namespace UnityEngine
 
 		public void Dispose() { }
 
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
 	}
 
 	public class AsyncOperation : YieldInstruction
