@@ -18,7 +18,6 @@ public static class MainScene
 		var mainCamera = new GameObject("Main Camera");
 		mainCamera.tag = "MainCamera";
 		mainCamera.AddComponent<Camera>();
-		mainCamera.AddComponent<AudioListener>();
 
 		var uiRoot = new GameObject("UI Root");
 		var uiCamera = new GameObject("Camera");
