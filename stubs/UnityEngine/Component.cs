@@ -73,7 +73,6 @@ namespace UnityEngine
 				Engine.Send(this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-
 	}
 
 	public class MonoBehaviour : Behaviour

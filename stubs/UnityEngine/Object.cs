@@ -235,5 +235,4 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-
 }

@@ -135,7 +135,6 @@ namespace UnityEngine
 		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "2D UI" };
 
 		public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
-
 	}
 
 	public static class Physics

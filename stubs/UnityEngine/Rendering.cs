@@ -109,7 +109,6 @@ namespace UnityEngine
 			var local = new Vector3((position.x / (Screen.width * 0.5f) - 1f) * h * aspect, (position.y / (Screen.height * 0.5f) - 1f) * h, position.z);
 			return transform.position + transform.rotation * local;
 		}
-
 	}
 
 	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
@@ -150,5 +149,4 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
-
 }

@@ -126,7 +126,6 @@ namespace UnityEngine
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 
 		public static float value { get { return (float)rng.NextDouble(); } }
-
 	}
 
 	public static class Debug
@@ -216,6 +215,5 @@ namespace UnityEngine
 					return BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(source))).Replace("-", "").ToLowerInvariant();
 			}
 		}
-
 	}
 }

@@ -130,7 +130,6 @@ namespace UnityEngine
 		}
 
 		public void Dispose() { }
-
 	}
 
 	public class AsyncOperation : YieldInstruction
