@@ -62,7 +62,7 @@ namespace UnityEngine
 
 		public AnimationClip clip
 		{
-			get { foreach (AnimationState s in States.Values) return s.clip; return null; }
+			get { AnimationState s = First(); return s == null ? null : s.clip; }
 			set { if (value != null) AddClip(value, value.name); }
 		}
 

@@ -294,8 +294,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static bool HasMethod(Component c, string name) { return FindMethod(c.GetType(), name, null) != null; }
-
 		/// <summary>Calls a message on one component; errors are logged, as Unity does.</summary>
 		internal static object Call(Component c, string name, object arg, bool required)
 		{

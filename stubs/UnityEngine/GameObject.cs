@@ -99,12 +99,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T GetComponent<T>() where T : class
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && c is T) return c as T;
-			return null;
-		}
+		public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
 
 		public Component GetComponent(string type)
 		{
@@ -113,13 +108,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>() where T : class
-		{
-			var list = new List<T>();
-			foreach (Component c in components)
-				if (!c.destroyed && c is T) list.Add(c as T);
-			return list.ToArray();
-		}
+		public T[] GetComponents<T>() where T : class { return Array.ConvertAll(GetComponents(typeof(T)), c => c as T); }
 
 		public Component[] GetComponents(Type type)
 		{
@@ -129,16 +118,7 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>() where T : class
-		{
-			foreach (GameObject go in Engine.Tree(this))
-			{
-				if (!go.activeInHierarchy && !isAsset) continue;
-				T c = go.GetComponent<T>();
-				if (c != null) return c;
-			}
-			return null;
-		}
+		public T GetComponentInChildren<T>() where T : class { return GetComponentInChildren(typeof(T)) as T; }
 
 		public Component GetComponentInChildren(Type type)
 		{
@@ -155,14 +135,7 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
 		{
-			var list = new List<T>();
-			foreach (GameObject go in Engine.Tree(this))
-			{
-				if (!includeInactive && !go.activeInHierarchy && !isAsset) continue;
-				foreach (Component c in go.components)
-					if (!c.destroyed && c is T) list.Add(c as T);
-			}
-			return list.ToArray();
+			return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => c as T);
 		}
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)

@@ -297,7 +297,7 @@ namespace UnityEngine
 			}
 			if (axis < 0) return false; // a ray that starts inside a collider does not hit it
 			Vector3 normal = Vector3.zero;
-			if (axis >= 0) normal[axis] = d[axis] > 0 ? -1f : 1f;
+			normal[axis] = d[axis] > 0 ? -1f : 1f;
 			hit = new RaycastHit { point = ray.GetPoint(tmin), normal = normal, distance = tmin, collider = c };
 			return true;
 		}

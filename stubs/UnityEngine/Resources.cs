@@ -211,14 +211,14 @@ namespace UnityEngine
 						int eq = tokens[i].IndexOf('=');
 						if (eq < 0) throw new FormatException(file + ":" + lineNo + ": expected field=value in " + tokens[i]);
 						string field = tokens[i].Substring(0, eq), value = Unquote(tokens[i].Substring(eq + 1));
-						if (comp == null || (field == "layer" || field == "tag") && Member(comp.GetType(), field) == null)
+						MemberInfo member = comp == null ? null : Member(comp.GetType(), field);
+						if (member == null && (comp == null || field == "layer" || field == "tag"))
 						{
 							if (field == "layer") go.layer = int.Parse(value, CultureInfo.InvariantCulture);
 							else if (field == "tag") go.tag = value;
 							else throw new FormatException(file + ":" + lineNo + ": " + field + " needs a component");
 							continue;
 						}
-						MemberInfo member = Member(comp.GetType(), field);
 						if (member == null) throw new FormatException(file + ":" + lineNo + ": " + comp.GetType().Name + " has no " + field);
 						Type memberType = member is FieldInfo ? ((FieldInfo)member).FieldType : ((PropertyInfo)member).PropertyType;
 						if (value.StartsWith("@")) pending.Add(new Pending { target = comp, member = member, value = value, type = memberType });

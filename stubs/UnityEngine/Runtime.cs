@@ -145,9 +145,6 @@ namespace UnityEngine
 			Engine.Exceptions.Add(e);
 			Console.Error.WriteLine("Exception: " + e);
 		}
-
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
 	public static class Screen

@@ -7,13 +7,7 @@ public static class NGUITools
 	/// <summary>The first T on the object or one of its parents.</summary>
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
-		if (go == null) return null;
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			T c = t.gameObject.GetComponent<T>();
-			if (c != null) return c;
-		}
-		return null;
+		return go == null ? null : go.GetComponentInParent<T>();
 	}
 
 	public static T AddMissingComponent<T>(GameObject go) where T : Component
