@@ -71,26 +71,11 @@ public class iTween : MonoBehaviour
 		return table;
 	}
 
-	/// <summary>Editor gizmos: straight lines through the points (nothing is drawn here).</summary>
-	public static void DrawLine(Transform[] line, Color color)
-	{
-		if (line == null) return;
-		for (int i = 1; i < line.Length; i++) Debug.DrawLine(line[i - 1].position, line[i].position, color);
-	}
+	/// <summary>Editor gizmos, which only the Unity editor draws: nothing is drawn here.</summary>
+	public static void DrawLine(Transform[] line, Color color) { }
 
-	/// <summary>Editor gizmos: the smoothed path that MoveTo follows through the points.</summary>
-	public static void DrawPath(Transform[] path, Color color)
-	{
-		if (path == null || path.Length < 2) return;
-		Vector3[] nodes = Array.ConvertAll(path, t => t.position);
-		Vector3 previous = PathPoint(nodes, 0f);
-		for (int i = 1; i <= nodes.Length * 20; i++)
-		{
-			Vector3 p = PathPoint(nodes, i / (nodes.Length * 20f));
-			Debug.DrawLine(previous, p, color);
-			previous = p;
-		}
-	}
+	/// <summary>Editor gizmos, which only the Unity editor draws: nothing is drawn here.</summary>
+	public static void DrawPath(Transform[] path, Color color) { }
 
 	/// <summary>Changes a running move's "speed", keeping how far along it is.</summary>
 	public void UpdateSpeed(float newSpeed)

@@ -1,5 +1,5 @@
-// Stand-in for the umeng share SDK (namespace umeng): the settings are kept, but the share service is not
-// rebuilt, so a share reports back at once that nothing was shared.
+// Stand-in for the umeng share SDK (namespace umeng): the share service is not rebuilt, so its settings go
+// nowhere and a share reports back at once that nothing was shared.
 namespace umeng
 {
 	public enum Platform { SINA, WEIXIN, WEIXIN_CIRCLE, TENCENT_WEIBO, QZONE, QQ }
@@ -11,15 +11,13 @@ namespace umeng
 		/// <summary>The status code of a share that did not happen (a share that worked gives 200).</summary>
 		public const int NotShared = -1;
 
-		static string appKey, qqAppId, qqAppKey, wechatAppId, targetUrl;
+		public static void SetAppKey(string key) { }
 
-		public static void SetAppKey(string key) { appKey = key; }
+		public static void SetQQAppIdAndAppKey(string appId, string key) { }
 
-		public static void SetQQAppIdAndAppKey(string appId, string key) { qqAppId = appId; qqAppKey = key; }
+		public static void SetWechatAppId(string appId) { }
 
-		public static void SetWechatAppId(string appId) { wechatAppId = appId; }
-
-		public static void SetTargetUrl(string url) { targetUrl = url; }
+		public static void SetTargetUrl(string url) { }
 
 		public static void OpenShareWithImagePath(Platform[] platforms, string text, string imagePath, ShareDelegate callback)
 		{
