@@ -15,7 +15,7 @@ public class BossTests
 		game.Wait(12f);
 		game.Key("A");
 		Game.GetInstance().CurrantStar = 600;
-		for (int i = 0; i < 400 && PlayerControl.Pc.m_nPlayBossTimes == 0; i++) game.Wait(0.1f);
+		Play.WaitFor(game, () => PlayerControl.Pc.m_nPlayBossTimes != 0, 40f);
 		Assert.Equal(1, PlayerControl.Pc.m_nPlayBossTimes);
 		return game;
 	}
@@ -103,7 +103,7 @@ public class BossTests
 		game.Wait(2.2f);
 		BossItemBase boss = BossControl.BC.GetBossItem();
 		MoveToLane(game, Dogs().First().transform.position.x);
-		for (int i = 0; i < 50 && Game.GetInstance().playerState == PlayerState.Alive; i++) game.Wait(0.1f);
+		Play.WaitFor(game, () => Game.GetInstance().playerState != PlayerState.Alive, 5f);
 		Assert.Equal(PlayerState.Death, Game.GetInstance().playerState);
 		Assert.Empty(Dogs());
 
@@ -133,7 +133,7 @@ public class BossTests
 
 		// The fork's right branch leads to the new-map piece.
 		MoveToLane(game, 1f);
-		for (int i = 0; i < 100 && SceneControl.Instance.CurSceneName == "DaQiao"; i++) game.Wait(0.1f);
+		Play.WaitFor(game, () => SceneControl.Instance.CurSceneName != "DaQiao", 10f);
 		Assert.Equal("AnJie", SceneControl.Instance.CurSceneName);
 		Assert.True(UIManager.getInstance().isPanelActive("LoadingPanel"));
 		game.Wait(12f);

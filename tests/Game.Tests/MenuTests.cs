@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,11 +12,6 @@ public class MenuTests
 	const string Bar = "PetPanel/ButtomBtnBar/SprBarBg/";
 
 	static string Name(int id) { return "CName: \"" + CharacterConfig.findAttrById(id).name + "\""; }
-
-	static void Pay(string method, string arg)
-	{
-		typeof(SDK).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(SDK.Instance, new object[] { arg });
-	}
 
 	static GameDriver OpenPets()
 	{
@@ -122,12 +116,12 @@ public class MenuTests
 		game.Wait(1f);
 		Assert.Contains("MsgIco: sprite=icoRMB", game.Show());
 		game.Click(Level);
-		Pay("SetImsiInfo", "中国移动");
+		Play.Pay("SetImsiInfo", "中国移动");
 		game.Click("CharacterListPanel/StartButtonSprite/StartButton");
 		var list = CharacterManager.instance.characterList;
 		Assert.False(list[6].isLock);
 
-		Pay("MMfinished", "30000873827507");
+		Play.Pay("MMfinished", "30000873827507");
 		Assert.True(list[6].isLock);
 		Assert.Equal(0, list[6].level);
 		Assert.False(list[7].isLock || list[8].isLock);
@@ -139,7 +133,7 @@ public class MenuTests
 		game.Wait(1f);
 		game.Click(Pet + "UnLockButton");
 		Assert.False(PetManager.instance.petList[5].isLock);
-		Pay("MMfinished", "30000873827510");
+		Play.Pay("MMfinished", "30000873827510");
 		Assert.True(PetManager.instance.petList[5].isLock);
 		Assert.Contains("IntimacyLabel: \"10\"", game.Show());
 

@@ -22,15 +22,9 @@ public class PowerUpTests
 		return game;
 	}
 
-	static void WaitFor(GameDriver game, Func<bool> done, float seconds = 60f)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.1f) game.Wait(0.1f);
-		Assert.True(done());
-	}
-
 	static void RunTo(GameDriver game, float z)
 	{
-		WaitFor(game, () => PlayerControl.Pc && PlayerControl.Pc.Player && PlayerControl.Pc.Player.position.z >= z);
+		Play.WaitFor(game, () => PlayerControl.Pc && PlayerControl.Pc.Player && PlayerControl.Pc.Player.position.z >= z);
 	}
 
 	static Game G { get { return Game.GetInstance(); } }
@@ -55,12 +49,12 @@ public class PowerUpTests
 		Assert.True(G.CurrantStar >= 5);
 		Assert.Contains("ItemSprite/ItemLine: slider=0.", game.Show());
 
-		WaitFor(game, () => G.propsState == PropsState.BlinkSuperMan, 15f);
+		Play.WaitFor(game, () => G.propsState == PropsState.BlinkSuperMan, 15f);
 		Assert.DoesNotContain("ItemSprite", game.Show());
 		SkinnedMeshRenderer skin = Body.GetComponentInChildren<SkinnedMeshRenderer>();
 		game.Wait(0.25f);
 		Assert.False(skin.enabled);
-		WaitFor(game, () => G.propsState == PropsState.None, 3f);
+		Play.WaitFor(game, () => G.propsState == PropsState.None, 3f);
 		Assert.True(skin.enabled);
 		Assert.Null(Body.Find("child_tiantian"));
 		Assert.Empty(Engine.Exceptions);
@@ -118,11 +112,11 @@ public class PowerUpTests
 		game.Key("D");
 
 		GameObject block = GameObject.Find("aj_straight_obstacle_b/Block");
-		WaitFor(game, () => !block.activeSelf, 5f);
+		Play.WaitFor(game, () => !block.activeSelf, 5f);
 		Assert.True(PlayerControl.Pc.Player.position.z < 165f);
 		Assert.NotNull(GameObject.Find("gunBullet"));
 
-		WaitFor(game, () => G.propsState != PropsState.Attack, 10f);
+		Play.WaitFor(game, () => G.propsState != PropsState.Attack, 10f);
 		Assert.Null(PlayerControl.Pc.m_bulletControl);
 		game.Wait(0.1f);
 		Assert.Null(GameObject.Find("gunBullet"));
@@ -176,7 +170,7 @@ public class PowerUpTests
 		Assert.Equal(1f, Body.localPosition.x, 2);
 		Assert.True(PlayerControl.Pc.PlayerRigid.localPosition.y > 4f);
 
-		WaitFor(game, () => G.runState == RunState.Run, 15f);
+		Play.WaitFor(game, () => G.runState == RunState.Run, 15f);
 		game.Wait(1.5f);
 		Assert.True(PlayerControl.Pc.PlayerRigid.position.y < 0.1f);
 		Assert.Equal(PlayerState.Alive, G.playerState);
@@ -233,7 +227,7 @@ public class PowerUpTests
 		var game = StartRun(1, g => DataManager.instance.dataAI.NE_DB = 99);
 		RunTo(game, -3f);
 		game.Key("A");
-		WaitFor(game, () => PlayerControl.Pc.PlayerRigid.GetComponent<FlyUpGetStarControl>() != null);
+		Play.WaitFor(game, () => PlayerControl.Pc.PlayerRigid.GetComponent<FlyUpGetStarControl>() != null);
 		Assert.Equal(RunState.GyroTouchMove, G.runState);
 		Assert.Equal(1, SceneControl.Instance.FlyUpGetStarIndex);
 		// The finger drags the goose to the middle, where the stars are.
@@ -243,7 +237,7 @@ public class PowerUpTests
 		Assert.NotNull(GameObject.Find("stargame001/starParent/xingxingPanel"));
 		Assert.True(PlayerControl.Pc.PlayerRigid.localPosition.y > 10f);
 
-		WaitFor(game, () => G.runState == RunState.Run, 10f);
+		Play.WaitFor(game, () => G.runState == RunState.Run, 10f);
 		Assert.True(G.CurrantStar >= stars + 10);
 		Assert.Null(PlayerControl.Pc.PlayerRigid.GetComponent<FlyUpGetStarControl>());
 		Assert.Contains("StarLabel: \"" + G.CurrantStar + "\"", game.Show());

@@ -105,8 +105,7 @@ public class ShopTests
 	public void ADiamondPackGoesToBillingWhichAnswersUnpaid()
 	{
 		var game = OpenShop(3);
-		typeof(SDK).GetMethod("SetImsiInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-			.Invoke(SDK.Instance, new object[] { "中国移动" });
+		Play.Pay("SetImsiInfo", "中国移动");
 		game.Click(Shop + "ButtonBar/DiamondButton");
 		game.Wait(0.5f);
 		game.Click(Shop + "ShopPanel_Diamond/DiamondList/ShopDiamondSprite1/ShopItem/BuyButton");
