@@ -59,11 +59,11 @@ public class GameDataManager
 		{
 			string gdres = xs.LoadXML(throneFile);
 			GameData obj = xs.DeserializeObject(gdres, typeof(GameData)) as GameData;
-			if (obj.key == gameData.key)
+			IsJson = obj.key == gameData.key;
+			if (IsJson)
 			{
 				gameData = obj;
 			}
-			IsJson = true;
 			CharacterConfig.loadFromLocal ();
 			PetConfig.loadFromLocal ();
 			AchieveConfig.loadFromLocal ();

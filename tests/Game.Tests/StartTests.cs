@@ -51,7 +51,9 @@ public class StartTests
 		string file = Path.Combine(save, "gamedb.dat");
 		File.WriteAllText(file, File.ReadAllText(file).Replace(SystemInfo.deviceUniqueIdentifier, "another-device"));
 
-		Play.Boot(save);
+		var game = Play.Boot(save);
 		Assert.Equal(0, DataManager.instance.dataAI.star);
+		Assert.Contains("CName: \"" + CharacterConfig.findAttrById(0).name + "\"", game.Show());
+		Assert.Empty(Engine.Exceptions);
 	}
 }
