@@ -77,10 +77,10 @@ public class QuestManager {
 	public void OnQuestDistanceUpdate()
 	{
 		// Each handler checks only its quest_type. map_id -2 marks a total across runs, while some
-		// picks the counter used. Completed quests are not skipped, so a met target pays award.NE
-		// and saves again on every call.
+		// picks the counter used.
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
 			if(questLevelList[i].xmlConfigData.require.quest_type==1)
 			{
                 if (questLevelList[i].xmlConfigData.require.some == 1 && questLevelList[i].xmlConfigData.require.map_id == -2&&questLevelList[i].xmlConfigData.require.num<=DataManager.instance.dataAI.all_dist)
@@ -124,6 +124,7 @@ public class QuestManager {
 		for(int i = 0;i<max;
 		    i++)
 		{
+			if(questLevelList[i].is_completed) continue;
 			if(questLevelList[i].xmlConfigData.require.quest_type==2)
 			{
 					//星星累加
@@ -161,6 +162,7 @@ public class QuestManager {
 	{
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
 				if(questLevelList[i].xmlConfigData.require.quest_type==3)
 				{
 					if (questLevelList[i].xmlConfigData.require.some == 0 && questLevelList[i].xmlConfigData.require.map_id == -2&&questLevelList[i].xmlConfigData.require.num<=Game.GetInstance().CasualNae)
@@ -203,6 +205,7 @@ public class QuestManager {
 		
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
 
 				if(questLevelList[i].xmlConfigData.require.quest_type==4)
 				{
@@ -230,6 +233,7 @@ public class QuestManager {
 
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
 				if(questLevelList[i].xmlConfigData.require.quest_type==5)
 				{
 					if (questLevelList[i].xmlConfigData.require.some == 1 && questLevelList[i].xmlConfigData.require.map_id == -2&&questLevelList[i].xmlConfigData.require.num<=(int)Game.GetInstance().ItemUpRate)
@@ -289,6 +293,7 @@ public class QuestManager {
 	{
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
             // The type and target checks are combined into one condition here.
             if (questLevelList[i].xmlConfigData.require.quest_type == 6 && questLevelList[i].xmlConfigData.require.some == 1 && questLevelList[i].xmlConfigData.require.map_id == -2 && questLevelList[i].xmlConfigData.require.num <= DataManager.instance.dataAI.resurrectionNum)
 				{
@@ -312,6 +317,7 @@ public class QuestManager {
 	{
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
 
             if (questLevelList[i].xmlConfigData.require.quest_type == 7 && questLevelList[i].xmlConfigData.require.some == 1 && questLevelList[i].xmlConfigData.require.map_id == -2 && questLevelList[i].xmlConfigData.require.num <= DataManager.instance.dataAI.NE_DB)
 				{
@@ -341,6 +347,7 @@ public class QuestManager {
 		
 		for(int i = 0,max=questLevelList.Count; i<max ; i++)
 		{
+			if(questLevelList[i].is_completed) continue;
             if (questLevelList[i].xmlConfigData.require.quest_type == 8)
             {
 

@@ -43,6 +43,7 @@ public class ShopItemSprite : MonoBehaviour {
         if (MoneyPanel.instance.updateUIMoney(DataManager.MoneyType.diamond, -1 * itemArr[itemID].price, string.Empty))
         {
             DataManager.instance.upDataToolAoto(itemArr[itemID].id, itemArr[itemID].num);
+            DataManager.instance.SaveData();
         }
     }
 }

@@ -341,6 +341,7 @@ public class TaskContent : MonoBehaviour
             onHaveSameNameItem(n_index);
             QuestManager.instance.updateQuestList(n_index);
            createTaskItem(n_index, 1);
+            DataManager.instance.SaveData();
         }
     }
     private void OnFirstFinishedCallBack()

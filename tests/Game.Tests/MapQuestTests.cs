@@ -112,9 +112,19 @@ public class MapQuestTests
 	[Fact]
 	public void ACompletedQuestIsShownAsDoneAndThenReplaced()
 	{
-		var game = Play.Boot();
+		string save = Play.NewSaveFolder();
+		var game = Play.Boot(save);
 		var done = QuestManager.instance.questLevelList[0];
+		done.setID(0, 1);
 		done.is_completed = true;
+		DataManager.instance.dataAI.all_dist = done.xmlConfigData.require.num;
+		int nae = DataManager.instance.dataAI.NE;
+		game.Click("CharacterListPanel/StartButtonSprite/StartButton");
+		Play.WaitFor(game, () => UIManager.getInstance().isPanelActive("PlayerDeathPanel"));
+		game.Click("PlayerDeathPanel/PauseBg/MenuBtn");
+		game.Click("ClearPagePanel/ButtonSprite/Button_Main");
+		Assert.Equal(nae, DataManager.instance.dataAI.NE);
+
 		game.Click("CharacterListPanel/BottomMenu/QuestButton");
 		game.Wait(0.2f);
 		string screen = game.Show();
@@ -129,6 +139,8 @@ public class MapQuestTests
 		Assert.Contains(Tasks + "Scale0/PanTaskItem0/SprBg: sprite=frame_unFinish", screen);
 		Assert.DoesNotContain("pantemp", screen);
 		Assert.Empty(Engine.Exceptions);
+		Play.Boot(save);
+		Assert.False(QuestManager.instance.questLevelList[0].is_completed);
 	}
 
 	[Fact]

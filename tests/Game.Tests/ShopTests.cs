@@ -6,9 +6,9 @@ public class ShopTests
 	const string Shop = "ShopMarkPanel/";
 	const string StarBuy = Shop + "ShopPanel_Star/StarList/ShopStarSprite0/ShopItem/BuyButton";
 
-	static GameDriver OpenShop(int diamonds)
+	static GameDriver OpenShop(int diamonds, string save = null)
 	{
-		var game = Play.Boot();
+		var game = Play.Boot(save);
 		DataManager.instance.dataAI.diamond = diamonds;
 		game.Click("CharacterListPanel/BottomMenu/ShopButton");
 		game.Wait(0.5f);
@@ -90,7 +90,8 @@ public class ShopTests
 	[Fact]
 	public void BuyingAnItemSpendsDiamondsAndAddsTheTool()
 	{
-		var game = OpenShop(30);
+		string save = Play.NewSaveFolder();
+		var game = OpenShop(30, save);
 		game.Click(Shop + "ButtonBar/ItemButton");
 		game.Wait(0.5f);
 		var item = MallManager.instance.mallItemList[1];
@@ -99,6 +100,8 @@ public class ShopTests
 		Assert.Equal(item.num, DataManager.instance.getDataToolAoto(item.id));
 		Assert.Equal(0, DataManager.instance.getDataToolAoto(MallManager.instance.mallItemList[0].id));
 		Assert.Empty(Engine.Exceptions);
+		Play.Boot(save);
+		Assert.Equal(item.num, DataManager.instance.getDataToolAoto(item.id));
 	}
 
 	[Fact]
