@@ -65,8 +65,13 @@ public class BossViewAnJieBack : BossViewBase
 
 	public override void RemoveBoss ()
 	{
+		// What is removed is destroyed at the end of the frame, and no longer acts in this one.
+		foreach (BossObstacleBase obstacle in FindObjectsOfType (typeof (BossObstacleBase))) {
+			obstacle.enabled = false;
+		}
 		BossObstacleManager.GetIntance ().RemoveAllObstacle ();
 		if (m_bossItem) {
+			m_bossItem.enabled = false;
 			m_bossItem.RemovBossItme ();
 		}
 		m_bossItem = null;

@@ -125,6 +125,22 @@ public class BossTests
 	}
 
 	[Fact]
+	public void SettlingADeathInTheFightGoesBackToTheCharactersScreen()
+	{
+		var game = RunToTheBossFlash();
+		game.Wait(2.2f);
+		MoveToLane(game, Dogs().First().transform.position.x);
+		Play.WaitFor(game, () => Game.GetInstance().playerState != PlayerState.Alive, 5f);
+		game.Wait(3f);
+		game.Click("PlayerDeathPanel/PauseBg/MenuBtn");
+		game.Click("ClearPagePanel/ButtonSprite/Button_Main");
+		game.Wait(4f);
+		Assert.True(UIManager.getInstance().isPanelActive("CharacterListPanel"));
+		Assert.Null(BossControl.BC);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void AfterAWinTheNewMapPieceStartsTheNextScene()
 	{
 		var game = WinAFight();
