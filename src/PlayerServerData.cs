@@ -296,7 +296,7 @@ public class PlayerServerData : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.N))
+        if ((Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor) && Input.GetKeyDown(KeyCode.N))
         {
             System.IO.Directory.Delete(Application.persistentDataPath, true);
         }

@@ -71,6 +71,7 @@ public class MenuTests
 		Assert.Contains("MoneyStar: \"1,000\"", screen);
 		Assert.Contains("MoneyDiamond: \"5\"", screen);
 		Assert.Contains("StartButton: sprite=btn_startGame", screen);
+		game.Key("N");
 
 		Play.Boot(save);
 		var list = CharacterManager.instance.characterList;
