@@ -89,8 +89,7 @@ public class MapBar : MonoBehaviour
 				btn_downLoad.gameObject.SetActive(true);
 			}
 
-			// This block runs after the Loaded branch and sets btn_start again, so for unlocked
-			// maps selection decides start visibility.
+			// The selected map hides start; any other shows it only once the map is loaded.
 			if(mapID== DataManager.instance.dataAI.SceneID)
 			{
 				gotIt.gameObject.SetActive(true);
@@ -102,7 +101,7 @@ public class MapBar : MonoBehaviour
 				gotIt.gameObject.SetActive(false);
 				btn_Explain.gameObject.SetActive(true);
 				explainFrame.gameObject.SetActive(false);
-				btn_start.gameObject.SetActive(true);
+				btn_start.gameObject.SetActive(curMapMsg.Loaded);
 			}
 		}else {
 			lockSprite.gameObject.SetActive (true);

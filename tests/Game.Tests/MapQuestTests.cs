@@ -70,6 +70,19 @@ public class MapQuestTests
 	}
 
 	[Fact]
+	public void AnUnlockedMapNotYetDownloadedOffersTheDownloadButNoStart()
+	{
+		var game = BootWith(Play.NewSaveFolder(), 50, 10);
+		ConfigGenetic.GetInstance().GetScene(0).Loaded = false;
+		game.Click("CharacterListPanel/BottomMenu/MapButton");
+		game.Wait(0.7f);
+		string screen = game.Show();
+		Assert.Contains(Bars + "MapBar0/MapSprite/BarBtn_DownLoad", screen);
+		Assert.DoesNotContain(Bars + "MapBar0/MapSprite/BarBtn_Start", screen);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void AMapBelowItsNaeLevelStaysLockedAndCannotBeChosen()
 	{
 		var game = BootWith(Play.NewSaveFolder(), 20, 10);
