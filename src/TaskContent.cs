@@ -51,9 +51,9 @@ public class TaskContent : MonoBehaviour
                 {
                     cur = FixedNeManager.instance.attrList[i].level;
                     next = cur + 1;
-                    // Progress is NE minus the previous level's total, divided by the next level's
-                    // total. For example, NE 150, previous total 100 and next total 200 give 0.25.
-                    curExp = (DataManager.instance.dataAI.NE - FixedNeManager.instance.attrList[cur - 1].total) / (float)FixedNeManager.instance.attrList[next].total;
+                    // Progress is NE minus this level's total, divided by the span to the next level's
+                    // total. For example, NE 150, this total 100 and next total 200 give 0.5.
+                    curExp = (DataManager.instance.dataAI.NE - FixedNeManager.instance.attrList[cur].total) / (float)(FixedNeManager.instance.attrList[next].total - FixedNeManager.instance.attrList[cur].total);
                     break;
                 }
             }
@@ -91,8 +91,7 @@ public class TaskContent : MonoBehaviour
 
     private void createTaskItem(int n_index, int type = 0, int n_delayTime = 0)
     {
-        // Every call overwrites the shared m_tfList, so an item whose load arrives late can be
-        // parented under whichever slot was requested last.
+        // Every call overwrites the shared m_tfList; the item is parented under its own slot's Scale.
         m_tfList = transform.Find("PanTaskList/Scale" + n_index);
 
         UISprite panelsprite = transform.Find("ScaleView").GetComponent<UISprite>();
@@ -103,7 +102,7 @@ public class TaskContent : MonoBehaviour
         {
 			GameObject gb = Instantiate(obj) as GameObject;
 			gb.transform.name = m_strTaskItem + n_index;
-			gb.transform.parent = m_tfList;
+			gb.transform.parent = Scale.transform;
 
 			// This is the world position read before the reparented item's local position is set.
 			// The tween targets are built from it.

@@ -123,6 +123,19 @@ public class MapQuestTests
 	}
 
 	[Fact]
+	public void TheNaeBarShowsHowMuchOfTheLevelIsDone()
+	{
+		var game = Play.Boot();
+		DataManager.instance.dataAI.NE = 190;
+		game.Click("CharacterListPanel/BottomMenu/QuestButton");
+		game.Wait(4f);
+		string screen = game.Show();
+		Assert.Contains("SprCurLv/LabCurLv: \"×4\"", screen);
+		Assert.Contains("BarExp: slider=0.9", screen);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void ACompletedQuestIsShownAsDoneAndThenReplaced()
 	{
 		string save = Play.NewSaveFolder();
