@@ -3,8 +3,8 @@ using Schemas;
 using System;
 
 /// <summary>
-/// Singleton that rolls daily tasks over on first access by comparing month lengths of now and the
-/// saved time.
+/// Singleton that rolls daily tasks over on first access by comparing today's date with the saved
+/// time's.
 /// </summary>
 public class QuestDayManager {
 
@@ -24,7 +24,7 @@ public class QuestDayManager {
 	}
 
 	/// <summary>
-	/// Fixed target moment; getTime measures against it, not against the next midnight.
+	/// Target moment; getTime sets it to the next midnight and measures against it.
 	/// </summary>
 	DateTime dateTime_new = new DateTime(2014, 6, 21, 0, 0 , 0); 
 	
@@ -45,9 +45,8 @@ public class QuestDayManager {
 
 		if(DataManager.instance.dataAI.questDayXmlConfigData.dayAttrList.Count>0)
 		{
-			// Difference in days-in-month between the current and saved month, not days elapsed;
-			// e.g. July (31) vs June (30) gives 1.
-			int temp = DateTime.DaysInMonth(DateTime.Now.Year,DateTime.Now.Month)-DateTime.DaysInMonth(questDayXmlConfigData.time.Year,questDayXmlConfigData.time.Month);
+			// Days elapsed between the saved date and today's; e.g. June 30 to July 1 gives 1.
+			int temp = (DateTime.Now.Date - questDayXmlConfigData.time.Date).Days;
 
 			if(temp==0)
 			{
@@ -84,8 +83,9 @@ public class QuestDayManager {
 	public TimeSpan getTime()
 	{
 		dateTime_now = DateTime.Now;
+		dateTime_new = dateTime_now.Date.AddDays(1);
 
-		// Negative once DateTime.Now passes dateTime_new.
+		// Time left until the next daily reset at midnight.
 		TimeSpan span = dateTime_new.Subtract(dateTime_now);
 
 		return span;
@@ -96,7 +96,8 @@ public class QuestDayManager {
 
 	public void setReceiveFu(int day)
 	{
-		// day must already be a valid index into receiveList, which newDay leaves empty.
+		// newDay leaves receiveList empty, so it is filled with 0 up to day first.
+		while(questDayXmlConfigData.receiveList.Count <= day) questDayXmlConfigData.receiveList.Add(0);
 		questDayXmlConfigData.receiveList[day] = 1;
 	}
 
