@@ -87,11 +87,10 @@ public class AchieveManager
 			   achieveList[i].achieveConfigData.require.map_id ==-2 &&
 			   achieveList[i].achieveConfigData.require.num <= (int)Game.GetInstance().ItemUpRate)
 			{
-				// Item list is indexed with the achievement index i, so the two lists are assumed
-				// to line up by position.
-				if(ItemMannger.instance.itemList[i].id == 6 && achieveList[i].state !=2)achieveList[i].state = 1;
-				if(ItemMannger.instance.itemList[i].id == 7 && achieveList[i].state !=2)achieveList[i].state = 1; 
-				if(ItemMannger.instance.itemList[i].id == 8 && achieveList[i].state !=2)achieveList[i].state = 1;
+				// The achievement's own item id decides whether it counts.
+				if(achieveList[i].achieveConfigData.require.item_id == 6 && achieveList[i].state !=2)achieveList[i].state = 1;
+				if(achieveList[i].achieveConfigData.require.item_id == 7 && achieveList[i].state !=2)achieveList[i].state = 1; 
+				if(achieveList[i].achieveConfigData.require.item_id == 8 && achieveList[i].state !=2)achieveList[i].state = 1;
 			}
 		}
 	}

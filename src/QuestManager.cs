@@ -239,9 +239,8 @@ public class QuestManager {
 					if (questLevelList[i].xmlConfigData.require.some == 1 && questLevelList[i].xmlConfigData.require.map_id == -2&&questLevelList[i].xmlConfigData.require.num<=(int)Game.GetInstance().ItemUpRate)
 					{
 
-						// Indexes itemList with the quest index i, not with an item lookup; ids 6,
-						// 7 and 8 each pay the same award.
-						if(ItemMannger.instance.itemList[i].id == 6)
+						// The quest's own item id is checked; ids 6, 7 and 8 each pay the same award.
+						if(questLevelList[i].xmlConfigData.require.item_id == 6)
 						{
 							
 							questLevelList[i].is_completed = true;
@@ -256,7 +255,7 @@ public class QuestManager {
 						}
 
 
-        				if(ItemMannger.instance.itemList[i].id == 7)
+        				if(questLevelList[i].xmlConfigData.require.item_id == 7)
 						{
 						
 							questLevelList[i].is_completed = true;
@@ -270,7 +269,7 @@ public class QuestManager {
 							_histories.Add(questLevelList[i].id);
 						}
 					
-						if(ItemMannger.instance.itemList[i].id == 8)
+						if(questLevelList[i].xmlConfigData.require.item_id == 8)
 						{
 							
 							questLevelList[i].is_completed = true;
