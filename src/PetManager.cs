@@ -96,6 +96,7 @@ public class PetManager
         }
         set{
             _nowID = value;
+            _petData = null;
         }
     }
     public PetXmlConfigData PetData
