@@ -240,11 +240,10 @@ public class CharacterListPanel : PanelBase
 			return;
 		}
 	  // Drag check runs every sixth frame only; a shift over 0.1 units from the settled x hides
-	  // the info box. Comparing absolute values means moves that cross x = 0 symmetrically are
-	  // missed.
+	  // the info box.
 	  if (Time.frameCount % 6 == 0)
 	  {
-			if (Mathf.Abs(Mathf.Abs(uiChi.centeredObject.transform.position.x) - Mathf.Abs(xTemp)) > 0.1f && isCharacterListPanel)
+			if (Mathf.Abs(uiChi.centeredObject.transform.position.x - xTemp) > 0.1f && isCharacterListPanel)
 			{
 				msgOut();
 			}

@@ -299,8 +299,8 @@ public class CharacterValue : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// LookRotation is given the offset point as a direction, not relative to the model's position;
-	/// the turn is smoothed at 6× deltaTime per frame.
+	/// LookRotation is given the direction from the model to the offset point; the turn is smoothed
+	/// at 6× deltaTime per frame.
 	/// </summary>
 	private void characterLookAt(float xx, float yy, float zz)
 	{
@@ -308,7 +308,7 @@ public class CharacterValue : MonoBehaviour
 		nPos.x += xx;
 		nPos.y += yy;
 		nPos.z += zz;
-		rota = Quaternion.LookRotation(nPos);
+		rota = Quaternion.LookRotation(nPos - obj.transform.position);
 		obj.transform.rotation = Quaternion.Slerp(obj.transform.rotation, rota, 6f * Time.deltaTime);
 	}
 

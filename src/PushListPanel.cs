@@ -104,19 +104,18 @@ public class PushListPanel : PanelBase {
         float firstItemX;
         if (arrItems.Length % 2 == 0)
         {
-            // With 4 items and width 200 the first x is -300; with an odd count of 3 it is -400,
-            // not centred the same way.
+            // With 4 items and width 200 the first x is -300; with 3 it is -200.
             firstItemX = (1 - arrItems.Length) * width / 2;
         }
         else
         {
-            firstItemX = (1 - arrItems.Length) * width;
+            firstItemX = (1 - arrItems.Length) * width / 2;
         }
 
         for (int i = 0; i < arrItems.Length; i++)
         {
             arrItems[i].transform.localPosition = new Vector3(firstItemX, 0, 0);
-            firstItemX += 200;
+            firstItemX += width;
         }
     }
 }

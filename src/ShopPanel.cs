@@ -79,10 +79,9 @@ public class ShopPanel : PanelBase
     /// </summary>
     public void OpenGridLackPanle()
     {
-        // open is always true, so a new GridLack popup is instantiated every call and the else
-        // branch never runs.
-        bool open = true;
-        GameObject Test = new GameObject();
+        // The GridLack popup is instantiated once and only reactivated afterwards.
+        bool open = GridLackPanel == null;
+        GameObject Test = GridLackPanel;
         if (open)
         {
             Test = Instantiate(Resources.Load("prefab/ui/shop/GridLack")) as GameObject;
