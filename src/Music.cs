@@ -142,12 +142,12 @@ public class Music : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Run through StartCoroutine. After time seconds it starts targetName looping and fades it to
-	/// full over time.
+	/// Run through StartCoroutine. It fades the back music out over time, then starts targetName
+	/// looping and fades it to full over time.
 	/// </summary>
 	public IEnumerator ChangeMusic(MusicType musicType, string targetName, float time)
 	{	
-		ChangeVolume(MusicType.Back, time, 1f);
+		ChangeVolume(MusicType.Back, 0f, time);
 		yield return new WaitForSeconds(time);
 		Play(musicType, targetName, true);
 		ChangeVolume(musicType, 1f, time);
