@@ -60,8 +60,8 @@ public class ResourceGroup
 	
 	/// <summary>
 	/// Loads items one after another through recursive callbacks and reports progress 1-based, e.g.
-	/// after the first of 3 items update_cb gets (1, 3, name). An empty group throws here instead
-	/// of calling cb.
+	/// after the first of 3 items update_cb gets (1, 3, name). An empty group throws here; loadAll
+	/// calls cb at once for it.
 	/// </summary>
 	public void load(int index, onResourceGroupLoadFinish cb, onResourceGroupLoadUpdate update_cb)
 	{
@@ -82,6 +82,10 @@ public class ResourceGroup
 	
 	public void loadAll(onResourceGroupLoadFinish cb, onResourceGroupLoadUpdate update_cb)
 	{
+		if (items.Count == 0) {
+			cb();
+			return;
+		}
 		load(0, cb, update_cb);	
 	}
 	
