@@ -148,14 +148,12 @@ public class ResourceConfig {
 	}	
 	
 	/// <summary>
-	/// The first call on an unloaded list loads it and still returns null; only later calls can
-	/// find a match.
+	/// A call on an unloaded list loads it first, then searches it.
 	/// </summary>
 	public static Schemas.resourceVersionFilter findGroupResource(string url)
 	{
 		if (grpConfig == null) {
 			loadFromLocal(false, false, false, true);
-            return null;
 		}
 		
 		Schemas.resourceVersionFilter filter = System.Array.Find(grpConfig.filter, delegate(Schemas.resourceVersionFilter obj) {

@@ -36,8 +36,7 @@ public class ResourceGroupManager
 		grps.Add(grp);
 		
 		
-		// May return null on the first call while the group list is loaded, leaving this group
-		// empty.
+		// Null when the group list has no such group, leaving this group empty.
 		Schemas.resourceVersionFilter filter = ResourceConfig.findGroupResource(name);
 		
 		

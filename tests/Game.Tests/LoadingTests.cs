@@ -16,4 +16,17 @@ public class LoadingTests
 		Assert.True(Music.GetInstance().transform.Find("Citie").GetComponent<AudioSource>().isPlaying);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void AGroupMadeBeforeTheGroupListIsLoadedGetsItsItemsAndAnEmptyGroupFinishes()
+	{
+		Play.Boot();
+		ResourceConfig.grpConfig = null;
+		ResourceGroup effects = ResourceGroupManager.getInstance().createGroup("effect");
+		Assert.Equal(4, effects.items.Count);
+		int finished = 0;
+		effects.loadAll(() => finished++, (int offset, int total, string current) => { });
+		ResourceGroupManager.getInstance().createGroup("none").loadAll(() => finished++, null);
+		Assert.Equal(2, finished);
+	}
 }
