@@ -150,7 +150,8 @@ public class ResourceLoader
 		
 		foreach (Resource res2 in ress2) {
 			res2.implement();
-			// Add throws if a resource with the same lower-cased name is already in loaded.
+			// A resource loaded earlier under the same lower-cased name is cleaned and replaced.
+			this.remove(res2.name);
 			this.loaded.Add(res2.name.ToLower(), res2);
 			resources.Remove(res2);
 		}

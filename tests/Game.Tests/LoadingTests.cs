@@ -29,4 +29,18 @@ public class LoadingTests
 		ResourceGroupManager.getInstance().createGroup("none").loadAll(() => finished++, null);
 		Assert.Equal(2, finished);
 	}
+
+	[Fact]
+	public void ASoundAskedForAgainAfterItLoadedLoadsAgain()
+	{
+		var game = Play.Boot();
+		int loaded = 0;
+		ResourceLoader.getInstance().addOggResource("voice_none", "sound/voice_none.mp3", (name, res) => loaded++);
+		game.Wait(0.1f);
+		ResourceLoader.getInstance().addOggResource("voice_none", "sound/voice_none.mp3", (name, res) => loaded++);
+		game.Wait(0.1f);
+		Assert.Equal(2, loaded);
+		Assert.True(ResourceLoader.getInstance().loadAll());
+		Assert.Empty(Engine.Exceptions);
+	}
 }
