@@ -77,18 +77,16 @@ public class ResourceConfig {
 		XmlWriter xw = XmlWriter.Create(stream, xws);
 
 		XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
-		// The "xsd" prefix is bound to the value read by fromXml, so serializing before any parse
-		// uses an empty string.
-		ns.Add("xsd", xsd);
+		// The "xsd" prefix is bound to the value read by fromXml; with none read it is not written.
+		if (xsd != string.Empty) ns.Add("xsd", xsd);
 		ns.Add("xsi", "http://www.w3.org/2001/XMLSchema");
 
 		XmlSerializer serial = new XmlSerializer(typeof(Schemas.resourceVersion));
 		serial.Serialize(xw, config, ns);
 
-		// The stream is closed before the writer, so anything the writer still buffers may not
-		// reach the file.
-		stream.Close();
+		// The writer is closed first, so what it still buffers reaches the file before it closes.
 		xw.Close();		
+		stream.Close();
 		
 	}
 	

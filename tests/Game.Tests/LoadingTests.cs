@@ -43,4 +43,15 @@ public class LoadingTests
 		Assert.True(ResourceLoader.getInstance().loadAll());
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void AVersionListIsSavedWhole()
+	{
+		Play.Boot();
+		string file = System.IO.Path.Combine(Play.NewSaveFolder(), "GroupResourceVersion.xml");
+		ResourceConfig.serialize(ResourceConfig.grpConfig, file);
+		var doc = new System.Xml.XmlDocument();
+		doc.Load(file);
+		Assert.Equal(ResourceConfig.grpConfig.filter[0].require, ResourceConfig.fromXml(doc).filter[0].require);
+	}
 }
