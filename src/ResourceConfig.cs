@@ -79,7 +79,7 @@ public class ResourceConfig {
 		XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 		// The "xsd" prefix is bound to the value read by fromXml; with none read it is not written.
 		if (xsd != string.Empty) ns.Add("xsd", xsd);
-		ns.Add("xsi", "http://www.w3.org/2001/XMLSchema");
+		ns.Add("xsi", "http://www.w3.org/2001/XMLSchema-instance");
 
 		XmlSerializer serial = new XmlSerializer(typeof(Schemas.resourceVersion));
 		serial.Serialize(xw, config, ns);
