@@ -23,6 +23,12 @@ public class AssetBundleManager
 			yield return 0;
 		}
 
+		// A failed download writes nothing and never reports 1.
+		if (www.error != null) {
+			www.Dispose ();
+			yield break;
+		}
+
 		int downloaded = www.bytesDownloaded;
 		int size= www.size;
 		   

@@ -54,4 +54,18 @@ public class LoadingTests
 		doc.Load(file);
 		Assert.Equal(ResourceConfig.grpConfig.filter[0].require, ResourceConfig.fromXml(doc).filter[0].require);
 	}
+
+	[Fact]
+	public void AFailedDownloadWritesNothingAndIsNotReportedDone()
+	{
+		var game = Play.Boot();
+		string file = System.IO.Path.Combine(Application.temporaryCachePath, "update.zip");
+		System.IO.Directory.CreateDirectory(Application.temporaryCachePath);
+		System.IO.File.Delete(file);
+		float progress = 0f;
+		Music.GetInstance().StartCoroutine(AssetBundleManager.downloadAndUnzip("file:///no-such-folder/update.zip", (p, done, size) => progress = p));
+		game.Wait(0.1f);
+		Assert.NotEqual(1f, progress);
+		Assert.False(System.IO.File.Exists(file));
+	}
 }
