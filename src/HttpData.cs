@@ -113,7 +113,7 @@ public class HttpData
         byte[] byStr = System.Text.Encoding.UTF8.GetBytes(str);
         for (int i = 0; i < byStr.Length; i++)
         {
-            sb.Append(@"%" + System.Convert.ToString(byStr[i], 16));
+            sb.Append(@"%" + byStr[i].ToString("x2"));
         }
 
         return (sb.ToString());
@@ -156,7 +156,7 @@ public class HttpData
         Debug.Log("正在下载文件...");
         yield return www;
 
-        if (www.isDone)
+        if (www.error == null)
         {
             Debug.Log("下载文件成功!");
             string fileName = Application.dataPath + "/test/test.dat";
