@@ -67,6 +67,7 @@ public class Sound : MonoBehaviour
 
     public void StopAllSounds()
     {
+        if (AudioSouces == null) return;
         int length = AudioSouces.Length;
         for (int i = 0; i < length; i++)
         {
