@@ -174,7 +174,7 @@ public class AssetBundleLoader : MonoBehaviour {
 	
 	/// <summary>
 	/// Returns the shared loader, creating its host object on first use. If an object named
-	/// "AssetBundleLoader" already exists, Instance is left unset and null is returned.
+	/// "AssetBundleLoader" already exists, its loader is used.
 	/// </summary>
 	public static AssetBundleLoader prepare()
 	{
@@ -187,6 +187,8 @@ public class AssetBundleLoader : MonoBehaviour {
 				gameObj = new GameObject("AssetBundleLoader");
 				AssetBundleLoader.Instance = gameObj.AddComponent<AssetBundleLoader>();						
 				
+			} else {
+				AssetBundleLoader.Instance = gameObj.GetComponent<AssetBundleLoader>();
 			}			
 			
 		}
