@@ -70,8 +70,10 @@ public class ObjResource:Resource
 	/// </summary>
 	public override void clean()
 	{		
-		if (this.www != null && this.www.assetBundle != null) {
-			this.www.assetBundle.Unload(false);
+		if (this.www != null) {
+			if (this.www.assetBundle != null) {
+				this.www.assetBundle.Unload(false);
+			}
 			this.www.Dispose();
 			this.www = null;
 			this.obj = null;
