@@ -333,6 +333,7 @@ public class Game
         FixedNae = DataManager.instance.dataAI.NE;
         FixedNaeDb = DataManager.instance.dataAI.NE_DB;
         CasualNae = 0;//从0开始计
+        cutNae_n = 0;
         
         // Level 0 plus the character's add_DB picks the starting row in the temp nae table.
         int abilityLevel_n = 0;

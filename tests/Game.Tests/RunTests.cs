@@ -111,4 +111,29 @@ public class RunTests
 		Assert.Equal(Vector3.left, Game.GetInstance().MoveDirection);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void ARunAfterOneWithAHigherStartingNaeLevelScoresFromZero()
+	{
+		// A save that owns the pirate goose, whose ability starts the nae level at 1; it runs first.
+		var game = Play.Boot();
+		CharacterManager.instance.characterList[8].level = 0;
+		game.Click("CharacterListPanel/ButtonSprite/CharacterView(Small)/UIGrid/player_goose_8");
+		game.Wait(1f);
+		game.Click("CharacterListPanel/StartButtonSprite/StartButton");
+		Assert.Equal(8, CharacterManager.instance.nowID);
+		game.Wait(5f);
+		game.Key("Escape");
+		game.Click("InThePausePanel/PauseBg/MenuBtn");
+		game.Wait(1f);
+
+		game.Click("CharacterListPanel/ButtonSprite/CharacterView(Small)/UIGrid/player_goose_0");
+		game.Wait(1f);
+		game.Click("CharacterListPanel/StartButtonSprite/StartButton");
+		game.Wait(5f);
+		Assert.Equal(0, CharacterManager.instance.nowID);
+		Assert.True(Game.GetInstance().MoveDistance > 0);
+		Assert.True(Game.GetInstance().CurrantScore >= Game.GetInstance().MoveDistance);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
