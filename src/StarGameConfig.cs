@@ -49,6 +49,8 @@ public class StarGameConfig : MonoBehaviour
         float screenChanRate_f = Screen.width * 1.0f / Screen.height * 0.4f;
         foreach(Transform trans_tf in self_tran)
         {
+            if (trans_tf == starParent_tran)
+                continue;
             StarInfo starInfo_ = new StarInfo();
             starInfo_.pos = trans_tf.localPosition;
             starInfo_.pos.x *= screenChanRate_f;

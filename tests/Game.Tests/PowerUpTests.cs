@@ -230,6 +230,8 @@ public class PowerUpTests
 		Play.WaitFor(game, () => PlayerControl.Pc.PlayerRigid.GetComponent<FlyUpGetStarControl>() != null);
 		Assert.Equal(RunState.GyroTouchMove, G.runState);
 		Assert.Equal(1, SceneControl.Instance.FlyUpGetStarIndex);
+		// The stars less than 14 above the player come out: those at heights 4, 7, 10 and 13.
+		Assert.Equal(4, GameObject.Find("stargame001/starParent").transform.childCount);
 		// The finger drags the goose to the middle, where the stars are.
 		game.Swipe("up");
 		float stars = G.CurrantStar;
