@@ -140,9 +140,7 @@ public class StarGameConfig : MonoBehaviour
             float playerLeft_f = PlayerControl.Pc.PlayerBody.localPosition.x;
             if (loadCount_n > 0)
             {
-                // The last loaded star is left out of the absorb check (the bound is loadCount_n -
-                // 1).
-                for (int i = unLoadCount_n; i < loadCount_n - 1; i++)//默认只有一个x轴和dis
+                for (int i = unLoadCount_n; i < loadCount_n; i++)//默认只有一个x轴和dis
                 {
                     if (starPos_vec3s[i].star_obj)
                     {
