@@ -91,6 +91,7 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
                     if (i >= count) {
                         yield break;
                     }
+                    star = Stars[i];
                 }
                 dis = PlayerControl.Pc.GetAxisDis(star.Tranself);
                 yield return 0;
@@ -116,15 +117,15 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
 
     /// <summary>
     /// Handles one star per call. While doubling, the sweep wraps forever, flagging stars within 35
-    /// units of the player. When turned off it makes one pass clearing every star, then cancels
-    /// itself.
+    /// units of the player. When turned off, or with no stars, it makes one pass clearing every
+    /// star, then cancels itself.
     /// </summary>
     private void SetOneStarsDouble()
     {
         int count = Stars.Count;
         if (m_nStarIndex >= count)
         {
-            if (m_bIsDouble)
+            if (m_bIsDouble && count > 0)
             {
                 m_nStarIndex = 0;
             }
