@@ -172,12 +172,11 @@ public class BossControl : MonoBehaviour {
         BossObstacleStage.BossAllStage t_allStage = GetObstacleStageInfo();
 
         int _kmNum = 0;
-        // Distances that fall between the bands, such as 100.5, fall through to band 2.
         if (m_fMoveDistance >= 0f && m_fMoveDistance <= 100f)
         {
             _kmNum = 0;
         }
-        else if (m_fMoveDistance >= 101f && m_fMoveDistance <= 300f)
+        else if (m_fMoveDistance > 100f && m_fMoveDistance <= 300f)
         {
             _kmNum = 1;
         }
@@ -191,7 +190,7 @@ public class BossControl : MonoBehaviour {
         int nLen = t_stageInfo.m_stageItem.Length;
         int nRandIndex = -1;
         if (nLen > 0)
-            nRandIndex = Random.Range(0, nLen-1);
+            nRandIndex = Random.Range(0, nLen);
         if (nRandIndex >= 0)
             m_stageItem = t_stageInfo.m_stageItem[nRandIndex];
         // Obstacles spawn one second later. If no layout was chosen, m_stageItem stays null and
@@ -230,17 +229,16 @@ public class BossControl : MonoBehaviour {
 
         float nInvokeTime = 0;
         
-        // Distances below 1, or between bands, land in the 0.6s else branch.
-        if (m_fMoveDistance >= 1f && m_fMoveDistance <= 100f)
+        if (m_fMoveDistance >= 0f && m_fMoveDistance <= 100f)
         {
             nInvokeTime = 1.1f;
-        }else if (m_fMoveDistance >= 101f && m_fMoveDistance <= 200f)
+        }else if (m_fMoveDistance > 100f && m_fMoveDistance <= 200f)
         {
             nInvokeTime = 1f;
-        }else if(m_fMoveDistance >= 201f && m_fMoveDistance <= 400f)
+        }else if(m_fMoveDistance > 200f && m_fMoveDistance <= 400f)
         {
             nInvokeTime = 0.9f;
-        }else if (m_fMoveDistance >= 401f && m_fMoveDistance <= 600f)
+        }else if (m_fMoveDistance > 400f && m_fMoveDistance <= 600f)
         {
             nInvokeTime = 0.7f;
         }
@@ -284,7 +282,7 @@ public class BossControl : MonoBehaviour {
             arObstacleX[0] = nPlayerOffset;
         }
         else if(( m_fMoveDistance >= 200f && m_fMoveDistance <= 400f) ||
-            m_fMoveDistance >= 601f)
+            m_fMoveDistance > 600f)
         {
             //出N个
             int ret = Random.Range(1, 100);
@@ -309,8 +307,7 @@ public class BossControl : MonoBehaviour {
                 {
                     arTemp = new int[] { -1, 0 };
                 }
-                // The upper bound is exclusive, so only arTemp[0] is ever chosen.
-                int arIndex= Random.Range(0, arTemp.Length - 1);
+                int arIndex= Random.Range(0, arTemp.Length);
                 arObstacleX[1] = arTemp[arIndex];
             }
             else if(ret <= 70)
@@ -322,7 +319,7 @@ public class BossControl : MonoBehaviour {
                 //相对可以走的路 有两条
                 arBornDiss = new int[] { 0, 2 };
             }
-            else if (ret >= 75)
+            else if (ret > 70)
             {
                 nCount = 3;
                 arObstacleX = new int[nCount];
