@@ -60,12 +60,12 @@ public class ChangeSceneBar : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Goes out two seconds after coming in, using Invoke, so a second call inside that time leaves
-	/// two pending goOut calls.
+	/// Goes out two seconds after the last call to come in, using Invoke.
 	/// </summary>
 	public void goIn(int mapID){
 		updateMapMsg (mapID);
 		tweenPos.PlayReverse ();
+		CancelInvoke ("goOut");
 		Invoke ("goOut", 2.0f);
 	}
 
