@@ -247,6 +247,7 @@ public class MainCameControl : MonoBehaviour {
 	///
 	public void SuperManFollowEvent()
 	{	
+		ResetBackRotate();
 		// A pivot 3 units ahead of the player body. Re-parenting the anchor under it makes
 		// rotating the pivot swing the camera around that point.
 		rotate_obj = new GameObject();
