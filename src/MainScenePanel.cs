@@ -186,6 +186,7 @@ public class MainScenePanel : PanelBase
         // seconds.
         ResourceHelper.Instantiate(addr + "/" + name, addr + "/" + name, (string keyStr, UnityEngine.Object objRes) =>
         {
+            DestoryEffect(naeBroadEff_part);
             naeBroadEff_part = Instantiate(objRes) as GameObject;
 
             Transform naeBroadEff_transform = naeBroadEff_part.transform;
@@ -202,6 +203,7 @@ public class MainScenePanel : PanelBase
 
             naeBroadEff_part.layer = LayerMask.NameToLayer("2D UI");
 
+            StopCoroutine("NaeBroadEffectDestory");
             StartCoroutine("NaeBroadEffectDestory");
         }, true, false);
     }
@@ -343,8 +345,8 @@ public class MainScenePanel : PanelBase
 					max_n	= TempNeManager.instance.attrList[i].total-TempNeManager.instance.attrList[i-1].total;
 					left_n	= temNae_n - TempNeManager.instance.attrList[i-1].total;
 				}
-                // Below the first total this returns -1, with left 0 of add_num.
-                return i - 1;
+                // Below the first total this returns 0, as for no count, with left 0 of add_num.
+                return i > 0 ? i - 1 : 0;
 			}
         }
 
