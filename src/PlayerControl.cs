@@ -229,7 +229,7 @@ public class PlayerControl : MonoBehaviour
 	/// <summary>
 	/// Runs every frame from Update. While slowMotionDur is positive, timeScale rises by one
 	/// fixedDeltaTime per frame and the physics step is rescaled to match it. Once the duration
-	/// runs out, timeScale snaps back to 1, unless the game is paused at 0.
+	/// runs out, timeScale snaps back to 1. A game paused at 0 is left alone throughout.
 	/// </summary>
 	private void InsSlowMotion()
 	{
@@ -248,7 +248,7 @@ public class PlayerControl : MonoBehaviour
 			}
 			Time.timeScale = 1f;
 		}
-		else
+		else if (Time.timeScale != 0f)
 		{
 			// Example: starting at timeScale 0.2 with a 0.02 s step, one frame moves it to 0.22
 			// and the step to 0.0044 s. The smaller step then slows the next increase.
