@@ -13,7 +13,6 @@ public class PathInfo : MonoBehaviour {
     /// </summary>
     public Vector3[] GetPathsPosition()
     {
-		float basez = transform.parent.position.z;
         if (tf_paths != null)
         {
             Vector3[] tempVec = new Vector3[tf_paths.Length];
