@@ -28,7 +28,7 @@ public class StarMgr : MonoBehaviour
     public string StarSoundName { get; private set; }
 
     private float comboStartTime;
-    private int starSoundIndex = 1;
+    private int starSoundIndex = 0;
     private float comboDuration = 0.5f;    //连击持续时间
 
     private void Awake()
