@@ -13,6 +13,7 @@ public class PathInfo : MonoBehaviour {
     /// </summary>
     public Vector3[] GetPathsPosition()
     {
+		float basez = transform.parent != null ? transform.parent.position.z : transform.position.z;
         if (tf_paths != null)
         {
             Vector3[] tempVec = new Vector3[tf_paths.Length];
