@@ -110,10 +110,8 @@ public class AchievementPanel : PanelBase
             GameObject go = Instantiate(obj) as GameObject;
             go.transform.name = str_itemName + n_index;
             go.transform.parent = m_tfItemGrid;
-            Vector3 pos = go.transform.position;
-            go.transform.localPosition = pos;
-            Vector3 scale1 = go.transform.lossyScale;
-            go.transform.localScale = scale1;
+            go.transform.localPosition = go.transform.position;
+            go.transform.localScale = go.transform.lossyScale;
             go.GetComponent<UISprite>().SetDimensions(
                 (int)(Mathf.Abs(scale.drawingDimensions.x) + scale.drawingDimensions.z),
                 (int)(Mathf.Abs(scale.drawingDimensions.y) + scale.drawingDimensions.w)

@@ -75,8 +75,7 @@ public class CharacterManager {
 	public CharacterXmlConfigData CharacterData
 	{
 		get{
-			int index= _nowID;
-			_characterData = characterList[index];
+			_characterData = characterList[_nowID];
 			return _characterData;
 		}
 	}

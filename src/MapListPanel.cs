@@ -125,8 +125,7 @@ public class MapBar : MonoBehaviour
 		// A missing texture leaves the current picture unchanged.
 		if(Resources.Load(mapPicPath)!= null)
 		{
-			Texture2D texture2D = Resources.Load (mapPicPath) as Texture2D;
-			mapPic.mainTexture = texture2D;
+			mapPic.mainTexture = Resources.Load (mapPicPath) as Texture2D;
 		}else {
 			return;
 		}
@@ -137,8 +136,7 @@ public class MapBar : MonoBehaviour
 		string mapFontPath = "ui/map/mapFont"+mapID;
 		if(Resources.Load(mapFontPath)!= null)
 		{
-			Texture2D texture2D = Resources.Load (mapFontPath) as Texture2D;		
-			mapFont.mainTexture = texture2D;
+			mapFont.mainTexture = Resources.Load (mapFontPath) as Texture2D;
 		}else {
 			return;
 		}

@@ -92,10 +92,8 @@ public class PetPanel : PanelBase
         initPetList();
         for (int i = 0; i < 2; i++)
         {
-            UILabel currentPetTextTemp = GameObject.Find("CurrentGrid/PetData" + i).GetComponent("UILabel") as UILabel;
-            currentPetText.Add(currentPetTextTemp);
-            UILabel nextPetTextTemp = GameObject.Find("NextGrid/PetData" + i).GetComponent("UILabel") as UILabel;
-            nextPetText.Add(nextPetTextTemp);
+            currentPetText.Add(GameObject.Find("CurrentGrid/PetData" + i).GetComponent("UILabel") as UILabel);
+            nextPetText.Add(GameObject.Find("NextGrid/PetData" + i).GetComponent("UILabel") as UILabel);
         }
         // Waits one frame before enabling the grid and centring, so the spawned models are
         // parented first; petList[0] must already exist or this throws on an empty list.
@@ -185,9 +183,8 @@ public class PetPanel : PanelBase
                 break;
             case 4:
                 lockIco.spriteName = "icoItem";
-                string temp = PetManager.instance.petList[i].petConfigData.lockAttr.lock_item_num.ToString() +
+                lockLabel.text = PetManager.instance.petList[i].petConfigData.lockAttr.lock_item_num.ToString() +
                 "/" + PetManager.instance.petList[i].petConfigData.lockAttr.lock_item_num.ToString();
-                lockLabel.text = temp;
                 break;
             default:
                 break;
@@ -447,10 +444,8 @@ public class PetPanel : PanelBase
         if (PetManager.instance.petList[i].level < PetManager.instance.petList[i].petConfigData.ability.Length - 2)
         {
 			nextLabel.text = "[6d6d6d]下一级亲密度："+"[-]";
-            string temp0 = "[3390e6]" + PetManager.instance.petList[i].petConfigData_Ability_next.explain_base_one + "[-]";
-            string temp1 = "[3390e6]" + PetManager.instance.petList[i].petConfigData_Ability_next.explain_base_two + "[-]";
-            nextPetText[0].text = temp0;
-            nextPetText[1].text = temp1;
+            nextPetText[0].text = "[3390e6]" + PetManager.instance.petList[i].petConfigData_Ability_next.explain_base_one + "[-]";
+            nextPetText[1].text = "[3390e6]" + PetManager.instance.petList[i].petConfigData_Ability_next.explain_base_two + "[-]";
         }
         else
         {
