@@ -228,18 +228,15 @@ public class PlayerServerData : MonoBehaviour
                     uid = int.Parse(dic["uid"].ToString());
                 }
 
-                T t = (T)(object)null;
                 if (typeof(T) == typeof(ScoreRankInfo))
                 {
-                    ScoreRankInfo ScoreRank = (ScoreRankInfo)(object)t;
-                    ScoreRank = new ScoreRankInfo(uid, topRank, name, topScore);
+                    ScoreRankInfo ScoreRank = new ScoreRankInfo(uid, topRank, name, topScore);
                     ScoreRankInfoList.Add(ScoreRank);
                     DataManager.instance.dataAI.ScoreRankList = ScoreRankInfoList;
                 }
                 else if (typeof(T) == typeof(StarRankInfo))
                 {
-                    StarRankInfo StarRank = (StarRankInfo)(object)t;
-                    StarRank = new StarRankInfo(uid, topRank, name, topScore);
+                    StarRankInfo StarRank = new StarRankInfo(uid, topRank, name, topScore);
                     StarRankInfoList.Add(StarRank);
                     DataManager.instance.dataAI.StarRankList = StarRankInfoList;
                 }
