@@ -88,9 +88,9 @@ public class AchieveManager
 			   achieveList[i].achieveConfigData.require.num <= (int)Game.GetInstance().ItemUpRate)
 			{
 				// The achievement's own item id decides whether it counts.
-				if(achieveList[i].achieveConfigData.require.item_id == 6 && achieveList[i].state !=2)achieveList[i].state = 1;
-				if(achieveList[i].achieveConfigData.require.item_id == 7 && achieveList[i].state !=2)achieveList[i].state = 1; 
-				if(achieveList[i].achieveConfigData.require.item_id == 8 && achieveList[i].state !=2)achieveList[i].state = 1;
+				if(achieveList[i].achieveConfigData.require.item_id == ItemMannger.instance.fashiqiItem_constId && achieveList[i].state !=2)achieveList[i].state = 1;
+				if(achieveList[i].achieveConfigData.require.item_id == ItemMannger.instance.naeBroadItem_constId && achieveList[i].state !=2)achieveList[i].state = 1; 
+				if(achieveList[i].achieveConfigData.require.item_id == ItemMannger.instance.starlessItem_constId && achieveList[i].state !=2)achieveList[i].state = 1;
 			}
 		}
 	}
