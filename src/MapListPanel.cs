@@ -247,9 +247,9 @@ public class MapListPanel : PanelBase
 	public override void deactivePanel ()
 	{
 		base.deactivePanel ();
-		deinitRankList();
+		deinitMapList();
 	}
-    private void deinitRankList()
+    private void deinitMapList()
     {
     }
     public void close() 
