@@ -195,20 +195,6 @@ public class SDK : MonoBehaviour
 
     public static string ImsiInfo;
     //----------
-    private static Dictionary<string, int> gd;
-    private static Dictionary<string, int> ge;
-    private static Dictionary<string, int> gf;
-    private static Dictionary<string, int> gg;
-    private static Dictionary<string, int> gh;
-    private static Dictionary<string, int> gi;
-    private static Dictionary<string, int> gj;
-    private static Dictionary<string, int> gk;
-    private static Dictionary<string, int> gl;
-    private static Dictionary<string, int> gm;
-    private static Dictionary<string, int> gn;
-    private static Dictionary<string, int> gp;
-    private static Dictionary<string, int> gq;
-    private static Dictionary<string, int> gr;
 
     #region code简写实例
     /// <summary>

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class ShopPanelAction : MonoBehaviour {
 
-	static Dictionary<string,int> ic;
-
     void OnClick()
     {
         string btnName = transform.name;

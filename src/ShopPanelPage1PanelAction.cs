@@ -6,8 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class ShopPanelPage1PanelAction : MonoBehaviour {
 	
-	static Dictionary<string,int> ie;
-
 	// Use this for initialization
 	void Start () {
 	

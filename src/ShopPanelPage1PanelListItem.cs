@@ -10,7 +10,6 @@ public class ShopPanelPage1PanelListItem : MonoBehaviour
 
         public int Price;
         public int Count;
-        static Dictionary<string, int> ig;
 
         public void SetItem (int index)
         {

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 public class ShowStarCount : MonoBehaviour
 {
 
-    static Dictionary<string, int> ih;
-
     public enum State
     {
         Star,
