@@ -46,8 +46,6 @@ public class QuestManager {
 			return;
 		}
 
-		QuestLevelXmlConfigData questLevelXmlConfigData = new QuestLevelXmlConfigData();
-
 		if(questLevelList.Count == 0)
 		{
 			// One quest per difficulty type 0, 1, 2, so list index equals type_id.

@@ -49,10 +49,9 @@ public class ShopPanelPage1PanelListItem : MonoBehaviour
         // Items show intro text in the Count label.
         transform.Find("Count").GetComponent<UILabel>().text = props.Item.intro;
         transform.Find("PriceButton").GetComponent<StarCountButton>().jiemianChangeState(StarCountButton.jiemian.daoju);
-        string s = props.Item.PriceState;
         // Price currency string; "start" is the literal matched for stars, and unknown values
         // leave the button state unchanged.
-        switch(s)
+        switch(props.Item.PriceState)
         {
             case "start":
                 transform.Find("PriceButton").GetComponent<StarCountButton>().ChangeState(StarCountButton.State.Star);

@@ -62,8 +62,7 @@ public class ShopPanel_Page : MonoBehaviour
                 GameObject go_ItemSprite = Instantiate(obj as GameObject) as GameObject;
                 go_ItemSprite.name = str_itemName + n_index;
                 go_ItemSprite.transform.parent = m_tfItemGrid;
-                var lScale = go_ItemSprite.transform.lossyScale;
-                go_ItemSprite.transform.localScale = lScale;
+                go_ItemSprite.transform.localScale = go_ItemSprite.transform.lossyScale;
 
                 //Scale sprite and Grid
                 go_ItemSprite.GetComponent<UISprite>().SetDimensions((int)(Mathf.Abs(scale.drawingDimensions.x) + scale.drawingDimensions.z), (int)(Mathf.Abs(scale.drawingDimensions.y) + scale.drawingDimensions.w));

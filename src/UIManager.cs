@@ -152,7 +152,7 @@ public class UIManager : MonoBehaviour
         ResourceHelper.Instantiate(ui, "Panel/" + ui, (name, obj) =>
         {
             //加载的是prefab，所以实例化
-            var go = Instantiate(obj) as GameObject; GameObject cloneObject = go;
+            var go = Instantiate(obj) as GameObject;
             // Keep the prefab's local position across the reparent below; scale is reset to one so
             // the container's scale alone applies.
             Vector3 pos = go.transform.localPosition;
@@ -176,7 +176,7 @@ public class UIManager : MonoBehaviour
                 ta.enabled = true;
             }
             //添加字典
-            panelsByName.Add(ui, cloneObject);
+            panelsByName.Add(ui, go);
             activePanel(ui, act, effect, isResetPanelDepth);
             if (panelsByName[ui].GetComponent<PanelBase>() != null)
                 //额外刷新一次，确认无误
