@@ -238,7 +238,7 @@ public class QuestManager {
 					{
 
 						// The quest's own item id is checked; ids 6, 7 and 8 each pay the same award.
-						if(questLevelList[i].xmlConfigData.require.item_id == 6)
+						if(questLevelList[i].xmlConfigData.require.item_id == ItemMannger.instance.fashiqiItem_constId)
 						{
 							
 							questLevelList[i].is_completed = true;
@@ -253,7 +253,7 @@ public class QuestManager {
 						}
 
 
-        				if(questLevelList[i].xmlConfigData.require.item_id == 7)
+        				if(questLevelList[i].xmlConfigData.require.item_id == ItemMannger.instance.naeBroadItem_constId)
 						{
 						
 							questLevelList[i].is_completed = true;
@@ -267,7 +267,7 @@ public class QuestManager {
 							_histories.Add(questLevelList[i].id);
 						}
 					
-						if(questLevelList[i].xmlConfigData.require.item_id == 8)
+						if(questLevelList[i].xmlConfigData.require.item_id == ItemMannger.instance.starlessItem_constId)
 						{
 							
 							questLevelList[i].is_completed = true;
