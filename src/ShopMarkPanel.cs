@@ -8,16 +8,16 @@ public class ShopMarkPanel : PanelBase {
     private UIButton petBtn;
     private UIButton starBtn;
 
-    private UIButton assBtn;
+    private UIButton selectedBtn;
 
     private Transform characterPanel;
     private Transform diamondPanel;
     private Transform itemPanel;
     private Transform petPanel;
     private Transform starPanel;
-    private Transform assPanel;
+    private Transform selectedPanel;
 
-    private string assName = string.Empty;
+    private string unselectedSprite = string.Empty;
 
     private UISprite wutai;
 
@@ -31,8 +31,8 @@ public class ShopMarkPanel : PanelBase {
         petBtn = transform.Find("ButtonBar/PetButton").GetComponent<UIButton>();
         starBtn = transform.Find("ButtonBar/StarButton").GetComponent<UIButton>();
         wutai = transform.Find("Background2/wutai").GetComponent<UISprite>();
-        assName = "uiShop_btn_false";
-        assBtn = starBtn;
+        unselectedSprite = "uiShop_btn_false";
+        selectedBtn = starBtn;
 
         EventDelegate.Add(characterBtn.onClick, characterBtnOn);
         EventDelegate.Add(diamondBtn.onClick, diamondBtnOn);
@@ -44,7 +44,7 @@ public class ShopMarkPanel : PanelBase {
         itemPanel = transform.Find("ShopPanel_Item").GetComponent<Transform>();
         petPanel = transform.Find("ShopPanel_Pet").GetComponent<Transform>();
         starPanel = transform.Find("ShopPanel_Star").GetComponent<Transform>();
-        assPanel = starPanel;
+        selectedPanel = starPanel;
 
     }
 
@@ -52,14 +52,14 @@ public class ShopMarkPanel : PanelBase {
     {
         Sound.getInstance().Play("voice_click");
 
-        assBtn.normalSprite = assName;
+        selectedBtn.normalSprite = unselectedSprite;
         characterBtn.normalSprite = "uiShop_btn_true";
-        assBtn = characterBtn;
-        assName = "uiShop_btn_false";
+        selectedBtn = characterBtn;
+        unselectedSprite = "uiShop_btn_false";
 
-        assPanel.gameObject.SetActive(false);
+        selectedPanel.gameObject.SetActive(false);
         characterPanel.gameObject.SetActive(true);
-        assPanel = characterPanel;
+        selectedPanel = characterPanel;
         wutai.enabled = true;
 
     }
@@ -68,14 +68,14 @@ public class ShopMarkPanel : PanelBase {
     {
         Sound.getInstance().Play("voice_click");
 
-        assBtn.normalSprite = assName;
+        selectedBtn.normalSprite = unselectedSprite;
         diamondBtn.normalSprite = "uiShop_btn_true";
-        assBtn = diamondBtn;
-        assName = "uiShop_btn_false";
+        selectedBtn = diamondBtn;
+        unselectedSprite = "uiShop_btn_false";
 
-        assPanel.gameObject.SetActive(false);
+        selectedPanel.gameObject.SetActive(false);
         diamondPanel.gameObject.SetActive(true);
-        assPanel = diamondPanel;
+        selectedPanel = diamondPanel;
         wutai.enabled = false;
     }
 
@@ -83,41 +83,41 @@ public class ShopMarkPanel : PanelBase {
     {
         Sound.getInstance().Play("voice_click");
 
-        assBtn.normalSprite = assName;
+        selectedBtn.normalSprite = unselectedSprite;
         itemBtn.normalSprite = "uiShop_btn_true";
-        assBtn = itemBtn;
-        assName = "uiShop_btn_false";
+        selectedBtn = itemBtn;
+        unselectedSprite = "uiShop_btn_false";
 
-        assPanel.gameObject.SetActive(false);
+        selectedPanel.gameObject.SetActive(false);
         itemPanel.gameObject.SetActive(true);
-        assPanel = itemPanel;
+        selectedPanel = itemPanel;
         wutai.enabled = false;
     }
     public void petBtnOn()
     {
         Sound.getInstance().Play("voice_click");
-        assBtn.normalSprite = assName;
+        selectedBtn.normalSprite = unselectedSprite;
         petBtn.normalSprite = "uiShop_btn_true";
-        assBtn = petBtn;
-        assName = "uiShop_btn_false";
+        selectedBtn = petBtn;
+        unselectedSprite = "uiShop_btn_false";
 
-        assPanel.gameObject.SetActive(false);
+        selectedPanel.gameObject.SetActive(false);
         petPanel.gameObject.SetActive(true);
-        assPanel = petPanel;
+        selectedPanel = petPanel;
         wutai.enabled = true;
 
     }
     public void starBtnOn()
     {
         Sound.getInstance().Play("voice_click");
-        assBtn.normalSprite = assName;
+        selectedBtn.normalSprite = unselectedSprite;
         starBtn.normalSprite = "uiShop_btn_true";
-        assBtn = starBtn;
-        assName = "uiShop_btn_false";
+        selectedBtn = starBtn;
+        unselectedSprite = "uiShop_btn_false";
 
-        assPanel.gameObject.SetActive(false);
+        selectedPanel.gameObject.SetActive(false);
         starPanel.gameObject.SetActive(true);
-        assPanel = starPanel;
+        selectedPanel = starPanel;
         wutai.enabled = false;
     }
 
