@@ -31,17 +31,17 @@ public class ReturnKeyCallback : MonoBehaviour
 
     void Update()
     {
-        bool flag = false;
+        bool backPressed = false;
         // Only the Android back key, read as Escape, is handled, so other platforms never react.
         if (Application.platform == RuntimePlatform.Android)
         {
             if (Input.GetKeyDown(KeyCode.Escape))
             {
-                flag = true;
+                backPressed = true;
             }
         }
 
-        if(flag)
+        if(backPressed)
         {
             //结算页面存在不处理回退
             if(UIManager.getInstance().isPanelActive("ClearPagePanel") ||

@@ -191,7 +191,7 @@ public class SDK : MonoBehaviour
     /// </summary>
     private string Dianxincode30name = "哪鹅海盗";
 
-    string jkjk = "null";
+    string shareLog = "null";
 
     public static string ImsiInfo;
     //----------
@@ -668,11 +668,11 @@ public class SDK : MonoBehaviour
             if (stCode == 200)
             {
                 Debug.Log("分享成功");
-                jkjk += "分享成功";
+                shareLog += "分享成功";
             }
             else
             {
-                jkjk += "分享失败" + errorMsg;
+                shareLog += "分享失败" + errorMsg;
             }
         };
         Application.CaptureScreenshot("Sceenshot.png");

@@ -81,15 +81,15 @@ public class ShopPanel : PanelBase
     {
         // The GridLack popup is instantiated once and only reactivated afterwards.
         bool open = GridLackPanel == null;
-        GameObject Test = GridLackPanel;
+        GameObject lackPanel = GridLackPanel;
         if (open)
         {
-            Test = Instantiate(Resources.Load("prefab/ui/shop/GridLack")) as GameObject;
-            GridLackPanel = Test;
+            lackPanel = Instantiate(Resources.Load("prefab/ui/shop/GridLack")) as GameObject;
+            GridLackPanel = lackPanel;
         }
         else
         {
-            Test.SetActive(true);
+            lackPanel.SetActive(true);
         }
     }
 
