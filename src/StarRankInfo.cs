@@ -8,7 +8,7 @@ public class StarRankInfo : RankInfo
     public StarRankInfo(int id, int _rank, string name, int _star) : base(id, _rank, name)
     {
         uid = id;
-        rank = rank;
+        rank = _rank;
         uname = name;
         star = _star;
     }
