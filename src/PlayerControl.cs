@@ -1397,7 +1397,7 @@ public class PlayerControl : MonoBehaviour
 		this.isOneWay = false;
 		float targetY = this.path[this.path.Length - 1].position.y;
 		int quarterTurns = Mathf.RoundToInt(this.player.eulerAngles.y / 90f);
-		targetY = (float)(quarterTurns * 90);
+		targetY = quarterTurns * 90;
 		iTween.RotateTo(this.player.gameObject, iTween.Hash(new object[]
 		{
 			"y",
@@ -1757,9 +1757,9 @@ public class PlayerControl : MonoBehaviour
 	/// </summary>
 	public Vector3 ThrowPos(Vector3 throwPos)
 	{
-		throwPos.x += (float)UnityEngine.Random.Range(-10, 10);
-		throwPos.y += (float)UnityEngine.Random.Range(0, 5);
-		throwPos.z += (float)UnityEngine.Random.Range(-5, 10);
+		throwPos.x += UnityEngine.Random.Range(-10, 10);
+		throwPos.y += UnityEngine.Random.Range(0, 5);
+		throwPos.z += UnityEngine.Random.Range(-5, 10);
 		return throwPos;
 	}
 

@@ -1187,7 +1187,7 @@ public class SceneControl : MonoBehaviour
             if (name != null)
             {
                 var obj = sectionDic[name].Section;
-                sectionDic[((UnityEngine.Object)obj).name].Optimize.SetActive(true);
+                sectionDic[obj.name].Optimize.SetActive(true);
                 // The three boss pieces are laid end to end at z 0, 200 and 400, the straight
                 // length. OnAddBossNextRoad and OnReStarBossRoad rely on this spacing.
                 obj.transform.position = Vector3.forward * index * 200;
@@ -1248,7 +1248,7 @@ public class SceneControl : MonoBehaviour
         while (specialValues.MoveNext())
         {
             specialValues.Current.SetOrientation();
-            sectionDic[((UnityEngine.Object)specialValues.Current.Tranself).name].Optimize.SetActive(true);
+            sectionDic[specialValues.Current.Tranself.name].Optimize.SetActive(true);
         }
         specialList.Clear();
 
@@ -1284,13 +1284,13 @@ public class SceneControl : MonoBehaviour
 				trans = (m_gBossRoad[index]).transform.Find("SectionBeginLogic");
 				if (trans)
 				{
-					(trans as Transform).gameObject.SetActive(true);
+					trans.gameObject.SetActive(true);
 				}
 
 				trans_begin = (m_gBossRoad[index]).transform.Find("SectionStraigtLogic");
 				if (trans_begin)
 				{
-					(trans_begin as Transform).gameObject.SetActive(true);
+					trans_begin.gameObject.SetActive(true);
 				}
 			}
         }
