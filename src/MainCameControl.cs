@@ -292,7 +292,7 @@ public class MainCameControl : MonoBehaviour {
             // The anchor must leave the pivot before Destroy, since destroying a GameObject also
             // destroys its children. The name check skips re-parenting when the anchor is already
             // back on the body.
-            if (((cameraAnchor.parent).gameObject).name.Contains("rotate"))
+            if (cameraAnchor.parent.gameObject.name.Contains("rotate"))
 			{
 				cameraAnchor.parent = PlayerControl.Pc.PlayerBody;
 			}
@@ -310,7 +310,7 @@ public class MainCameControl : MonoBehaviour {
             // Setting parent keeps the world pose. Re-applying the local values captured under the
             // pivot instead places the anchor by the same numbers relative to the body, dropping
             // the pivot's offset and turn.
-            if (((cameraAnchor.parent).gameObject).name.Contains("rotate")) {
+            if (cameraAnchor.parent.gameObject.name.Contains("rotate")) {
                 Quaternion localRotation = cameraAnchor.localRotation;
                 Vector3 localPosition = cameraAnchor.localPosition;
 				ResetBackRotate();

@@ -1195,13 +1195,13 @@ public class SceneControl : MonoBehaviour
                 m_gBossRoad[index] = obj;
 				
 				// 清理此道路上的SectionBeginLogic
-				trans = (m_gBossRoad[index]).transform.Find("SectionBeginLogic");
+				trans = m_gBossRoad[index].transform.Find("SectionBeginLogic");
 				if(null != trans)
 				{
 					trans.gameObject.SetActive(false);
 				}
 
-				trans_begin = (m_gBossRoad[index]).transform.Find("SectionStraigtLogic");
+				trans_begin = m_gBossRoad[index].transform.Find("SectionStraigtLogic");
 				if(null != trans_begin)
 				{
 					trans_begin.gameObject.SetActive(false);
@@ -1281,13 +1281,13 @@ public class SceneControl : MonoBehaviour
 			{
 				if (m_gBossRoad[index] == null) continue;
 				// 恢复此道路上的SectionBeginLogic
-				trans = (m_gBossRoad[index]).transform.Find("SectionBeginLogic");
+				trans = m_gBossRoad[index].transform.Find("SectionBeginLogic");
 				if (trans)
 				{
 					trans.gameObject.SetActive(true);
 				}
 
-				trans_begin = (m_gBossRoad[index]).transform.Find("SectionStraigtLogic");
+				trans_begin = m_gBossRoad[index].transform.Find("SectionStraigtLogic");
 				if (trans_begin)
 				{
 					trans_begin.gameObject.SetActive(true);
