@@ -97,8 +97,7 @@ public class PlayerControl : MonoBehaviour
 	{
 		this.playerBody = base.transform;
 		this.playerRigid = this.playerBody.parent;
-		Vector3 origin = new Vector3(0f, 0f, 0f);
-		this.playerRigid.localPosition = origin;
+		this.playerRigid.localPosition = new Vector3(0f, 0f, 0f);
 		this.rigid = this.playerRigid.GetComponent<Rigidbody>();
 		this.player = this.playerRigid.parent;
 		this.ThrowForwardAchor = this.playerBody.FindChild("ThrowForwardAchor");
@@ -2301,8 +2300,7 @@ public class PlayerControl : MonoBehaviour
 			}
 			else
 			{
-				Transform child = bone.Find(boneNames[i]);
-				bone = child;
+				bone = bone.Find(boneNames[i]);
 			}
 			if (null == bone)
 			{
@@ -2385,8 +2383,7 @@ public class PlayerControl : MonoBehaviour
 	/// </summary>
 	public Transform GetCameraAnchor()
 	{
-		Transform anchor = PlayerControl.Pc.PlayerBody.Find("CameraAnchor");
-		return anchor;
+		return PlayerControl.Pc.PlayerBody.Find("CameraAnchor");
 	}
 
 	public Transform GetCameraLockAnchor()

@@ -122,7 +122,6 @@ public class SceneControl : MonoBehaviour
 
 	public void UpdateNEDB()
 	{
-		int temp = DataManager.instance.dataAI.NE_DB;
 		for (int i = 0; i < FixedNeManager.instance.attrList.Length ; i++)
 		{
 			// Only indices from 1 on are compared against the next tier's total. If NE never falls
@@ -131,15 +130,13 @@ public class SceneControl : MonoBehaviour
 			{
 				if (DataManager.instance.dataAI.NE < FixedNeManager.instance.attrList[i + 1].total && i != 0)
 				{
-					temp = FixedNeManager.instance.attrList[i].level;
-					DataManager.instance.dataAI.NE_DB = temp;
+					DataManager.instance.dataAI.NE_DB = FixedNeManager.instance.attrList[i].level;
 					break;
 				}
 			}
 			else
 			{
-				temp = DataManager.instance.dataAI.NE_DB_max;
-				DataManager.instance.dataAI.NE_DB = temp;
+				DataManager.instance.dataAI.NE_DB = DataManager.instance.dataAI.NE_DB_max;
 			}
 		}
 	}
