@@ -270,10 +270,10 @@ public class RoleRunSpeedState {
 		if(result > maxBaseSpeed_n)
 			result = maxBaseSpeed_n;
 		
-		int tempZero = 8;
+		int minSpeed_n = 8;
 		
-		if(result < tempZero)
-			result = tempZero;
+		if(result < minSpeed_n)
+			result = minSpeed_n;
 		
 		return result;
 	}
