@@ -214,7 +214,7 @@ public class RoleRunSpeedState {
 		// distance.
 		if(curSpeed_n2 <= speed0_n){
 		
-			curSpeed_n2 = 8;
+			curSpeed_n2 = speed0_n;
 			baseSpeed_f = curSpeed_n2;
 		
 			deathCutDistance_f = totalDistance_f;
