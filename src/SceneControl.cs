@@ -988,8 +988,8 @@ public class SceneControl : MonoBehaviour
     /// <param name="transArray"></param>
     /// <param name="isReverse"></param>
     /// <param name="tranself"></param>
-    /// <param name="isDevice"></param>
-    public static void   TransSortPath(string point, List<Transform> translist, ref Transform[] transArray, bool isReverse, Transform tranself, bool isDevice = false)
+    /// <param name="isRemoveEnds"></param>
+    public static void   TransSortPath(string point, List<Transform> translist, ref Transform[] transArray, bool isReverse, Transform tranself, bool isRemoveEnds = false)
     {
         if (translist == null) { translist = new List<Transform>(); }
         int index = 0;
@@ -1015,9 +1015,9 @@ public class SceneControl : MonoBehaviour
 
         if (isReverse)      translist.Reverse();
 
-        // With isDevice set, the first and last points are dropped. This needs at least two
+        // With isRemoveEnds set, the first and last points are dropped. This needs at least two
         // points, or RemoveAt throws.
-        if (isDevice)
+        if (isRemoveEnds)
         {
             translist.RemoveAt(0);
             translist.RemoveAt(translist.Count - 1);
@@ -1038,8 +1038,8 @@ public class SceneControl : MonoBehaviour
     /// <param name="translist">动态路径转换</param>
     /// <param name="pointPath"></param>
     /// <param name="isReverse">倒转</param>
-    /// <param name="isDevice">是否移除首尾点</param>
-    public static void VectorsSortPath(List<Transform> translist, List<Vector3> pointPath, bool isReverse, bool isDevice = false)
+    /// <param name="isRemoveEnds">是否移除首尾点</param>
+    public static void VectorsSortPath(List<Transform> translist, List<Vector3> pointPath, bool isReverse, bool isRemoveEnds = false)
     {
         for (int i= 0; i < translist.Count; i++)
         {
@@ -1048,7 +1048,7 @@ public class SceneControl : MonoBehaviour
 
         if (isReverse) pointPath.Reverse();
 
-        if (isDevice)
+        if (isRemoveEnds)
         {
             pointPath.RemoveAt(0);
             pointPath.RemoveAt(pointPath.Count - 1);
