@@ -108,7 +108,7 @@ public class GameDeath : ItemBase
 			PlayerControl.Pc.m_bulletControl.OnChangeEffectLenght( gameObject.transform.position );
 		}
 
-		MeshRenderer GameTouch_MeshRenderer = (MeshRenderer)transform.GetComponent<MeshRenderer>();
+		MeshRenderer GameTouch_MeshRenderer = transform.GetComponent<MeshRenderer>();
 		// Without its own mesh the visual belongs to the parent, so the whole parent is hidden.
 		if( GameTouch_MeshRenderer != null )
 		{

@@ -21,7 +21,7 @@ public class GameKeepDownObstacle : ItemBase {
 			{
 				PlayerControl.Pc.m_bulletControl.OnChangeEffectLenght( gameObject.transform.position );
 			}
-			MeshRenderer GameTouch_MeshRenderer = (MeshRenderer)transform.GetComponent<MeshRenderer>();
+			MeshRenderer GameTouch_MeshRenderer = transform.GetComponent<MeshRenderer>();
 			// Hides this object when it draws its own mesh, otherwise its parent.
 			if( GameTouch_MeshRenderer != null )
 			{
