@@ -122,8 +122,7 @@ public class BossItemAnJie : BossItemBase {
 		} 
 		else 
         {
-			AnimManagerBase.EnAnimState v_enAttack = AnimManagerBase.EnAnimState.Attack_2;
-			OnRandAttackMoveLR(v_enAttack);
+			OnRandAttackMoveLR(AnimManagerBase.EnAnimState.Attack_2);
 		}
 
 	}

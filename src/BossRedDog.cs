@@ -37,8 +37,7 @@ public class BossRedDog : BossAnJieDog
 		}
 		
 		else if (other.gameObject.name.Equals ("playerBody")) {
-			AnimManagerBase.EnAnimState en = AnimManagerBase.EnAnimState.Die_4;
-			PlayerControl.Pc.PossiblePlayerDeathEvent (null, null, en);
+			PlayerControl.Pc.PossiblePlayerDeathEvent (null, null, AnimManagerBase.EnAnimState.Die_4);
 			CreateDeathPlayerEffect ();
 			// Removed straight after killing the player, so it cannot trigger a second death.
 			RemoveObstacle ();

@@ -61,8 +61,7 @@ public class GameDeath : ItemBase
 				directionPos.x *= tDisMulti;
 				directionPos.z *= tDisMulti;
 				GameObject tGameOb = SceneControl.Instance.LoadParticeResEffect( "effect" , "Effects-zhadan" , null);
-				Transform tPlayerTran = tGameOb.transform;
-				tPlayerTran.position = player + directionPos;
+				tGameOb.transform.position = player + directionPos;
 			}
 			else if( Game.GetInstance().propsState == PropsState.Attack )
 			{

@@ -358,10 +358,8 @@ public class MainScenePanel : PanelBase
 	//将留念的原始值 转换为程序中可以计算的结果
 	int getNaeDbRule(int temNaeDb_n)
 	{
-		int temNaeDb2_n = temNaeDb_n;
-		
 		// Rounds by adding 0.5 and truncating, so 4 gives 4.
-		int GetNaeDb_n = (int)(1 * temNaeDb2_n + 0.5f);
+		int GetNaeDb_n = (int)(1 * temNaeDb_n + 0.5f);
 		
 		return GetNaeDb_n;	
 	}
