@@ -15,7 +15,7 @@ public class BossControl : MonoBehaviour {
     /// Load callback for the stage table. It spawns the prefab only to copy its stage data, then
     /// destroys it at once.
     /// </summary>
-    private static onLoaded gt = (name, res) =>
+    private static onLoaded onStageInfoLoaded = (name, res) =>
     {
         GameObject obj = Instantiate(res) as GameObject;
         ObstacleStageInfo = obj.transform.GetComponent<BossObstacleStage>().m_allStage;
@@ -30,7 +30,7 @@ public class BossControl : MonoBehaviour {
         {
             string assetsName = "player_boss_stage_info";
             string abName = "models/Boss/" + assetsName;
-            ResourceHelper.Instantiate(assetsName, abName, gt);
+            ResourceHelper.Instantiate(assetsName, abName, onStageInfoLoaded);
         }
         return ObstacleStageInfo;
     }
