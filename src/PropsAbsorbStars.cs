@@ -12,7 +12,7 @@ public class PropsAbsorbStars : PropsBase {
 		float f_tempTime=Time.time;
 		// Reacts only to the player body, and ignores touches within 3 seconds of the previous
 		// accepted one.
-		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fFriteTouchTime>3.0f)){
+		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fLastTouchTime>3.0f)){
 			Sound.getInstance().Play("voice_liangge",1.0f,false,true);
 			Music.GetInstance().Play(Music.MusicType.Citie,"voice_citie",true,1.0f,false);
 			if(Game.GetInstance().propsState!=PropsState.AbsorbStars){
@@ -28,7 +28,7 @@ public class PropsAbsorbStars : PropsBase {
 			isFirstTouch_b=false;
 			gameObject.SetActive(false);
 
-			m_fFriteTouchTime=f_tempTime;
+			m_fLastTouchTime=f_tempTime;
 			return;
 		}
 	}

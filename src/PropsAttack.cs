@@ -10,7 +10,7 @@ public class PropsAttack : PropsBase {
 	protected override void OnTriggerEnter(Collider other)
 	{
 		float f_tempTime=Time.time;
-		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fFriteTouchTime>3.0f)){
+		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fLastTouchTime>3.0f)){
 			if(Game.GetInstance().propsState!=PropsState.Attack){
 				PlayerControl.Pc.RemoveAllProps();
 				PlayerControl.Pc.AddAttackGun("jiqiang");
@@ -29,7 +29,7 @@ public class PropsAttack : PropsBase {
 			isFirstTouch_b=false;
 			gameObject.SetActive(false);
 
-			m_fFriteTouchTime=f_tempTime;
+			m_fLastTouchTime=f_tempTime;
 			Sound.getInstance().Play("voice_laoguo",1.0f,false,true);
 			Sound.getInstance().Play("voice_gun",1.0f,false,true);
 			return;

@@ -6,7 +6,7 @@ using UnityEngine;
 [AddComponentMenu("Zalrinor/Item/Props/PropsBase")]
 public class PropsBase : AnimManagerBase{
 	
-	protected float m_fFriteTouchTime=0;
+	protected float m_fLastTouchTime=0;
 	/// <summary>
 	/// Only y is used: heights added to the player's y for a hop arc that rises to 1.7 and comes
 	/// back down.

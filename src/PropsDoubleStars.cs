@@ -6,7 +6,7 @@ public class PropsDoubleStars : PropsBase {
 	protected override void OnTriggerEnter(Collider other)
 	{
 		float f_tempTime=Time.time;
-		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fFriteTouchTime>3.0f)){
+		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fLastTouchTime>3.0f)){
 			// Double stars always clears current props, even if double stars is already active.
 			PlayerControl.Pc.RemoveAllProps();
 			Vector3 handVec3=new Vector3(0,0.5f,0);
@@ -15,7 +15,7 @@ public class PropsDoubleStars : PropsBase {
 			Sound.getInstance().Play("voice_xiaotian",1.0f,false,true);
 			gameObject.SetActive(false);
 
-			m_fFriteTouchTime=f_tempTime;
+			m_fLastTouchTime=f_tempTime;
 			
 			// Turns on the doubled display for the star lists.
 			SceneControl.Instance.SetShowingOrieListDouble(true);

@@ -6,7 +6,7 @@ public class PropsGyroFly : PropsBase {
 	protected override void OnTriggerEnter(Collider other)
 	{
 		float f_tempTime=Time.time;
-		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fFriteTouchTime>3.0f)){
+		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fLastTouchTime>3.0f)){
 			Sound.getInstance().Play("voice_xiaozhi",1.0f,false,true);
 			// The flying mount and music switch happen only when not already flying.
 			if(Game.GetInstance().propsState!=PropsState.Fly){
@@ -22,7 +22,7 @@ public class PropsGyroFly : PropsBase {
 			SceneControl.Instance.CaptureStarWithPropState(SceneControl.Instance.curObstacle,transform.localPosition);
 			gameObject.SetActive(false);
 
-			m_fFriteTouchTime=f_tempTime;
+			m_fLastTouchTime=f_tempTime;
 			return;
 		}
 	}

@@ -10,7 +10,7 @@ public class PropsResist : PropsBase {
 	protected  void OnTriggerEnter(Collider other)
 	{
 		float f_tempTime=Time.time;
-		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fFriteTouchTime>3.0f)){
+		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fLastTouchTime>3.0f)){
 			Sound.getInstance().Play("voice_jiaoshou",1.0f,false,true);
 			if(Game.GetInstance().propsState!=PropsState.Resist){
 				PlayerControl.Pc.RemoveAllProps();
@@ -25,7 +25,7 @@ public class PropsResist : PropsBase {
 			isFirstTouch_b=false;
 			gameObject.SetActive(false);
 
-			m_fFriteTouchTime=f_tempTime;
+			m_fLastTouchTime=f_tempTime;
 			return;
 		}
 	}

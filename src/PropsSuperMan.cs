@@ -6,7 +6,7 @@ public class PropsSuperMan : PropsBase {
 		float curTime = Time.time;
 		// Only the player's body counts. A second touch within 3 seconds of the last accepted one
 		// is ignored, so one pickup cannot fire twice.
-		if(other.gameObject.name.Equals("playerBody") && (curTime - m_fFriteTouchTime) > 3.0f) {
+		if(other.gameObject.name.Equals("playerBody") && (curTime - m_fLastTouchTime) > 3.0f) {
 			Sound.getInstance().Play("voice_wangdao",1.0f,false,true);
             // If the ride is already active, the props are not cleared, the mount is not added
             // again and the music does not restart. The hand state and timed effect below are
@@ -25,7 +25,7 @@ public class PropsSuperMan : PropsBase {
 			
             // The pickup hides itself and records the touch time that the 3-second gate checks.
             this.gameObject.SetActive(false);
-			m_fFriteTouchTime = curTime;
+			m_fLastTouchTime = curTime;
         }
     }
 }
