@@ -135,7 +135,7 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
                 return;
             }
         }
-        bool bTemp = false;
+        bool isNear = false;
         if (m_bIsDouble)
         {
             Vector3 vPlayerPos = PlayerControl.Pc.Player.position;
@@ -143,14 +143,14 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
             float dis = Vector3.Distance(vPlayerPos, vStarPos);
             if (dis <= 35)
             {
-                bTemp = true;
+                isNear = true;
             }
-            else { bTemp = false; }
+            else { isNear = false; }
         }
         else {
-            bTemp = false;
+            isNear = false;
         }
-        Stars[m_nStarIndex].ChangeDoubleMaterials(bTemp);
+        Stars[m_nStarIndex].ChangeDoubleMaterials(isNear);
         m_nStarIndex++;
     }
 
@@ -196,16 +196,16 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
         }
 	}
 
-    private bool isStar = false;
+    private bool isAbsorbing = false;
 	public IEnumerator StartAbsorbStar()
 	{
 		// A call made while a walk is running only clears the flag and returns; it does not stop
 		// that walk.
-		if (isStar) {
-            isStar = false;
+		if (isAbsorbing) {
+            isAbsorbing = false;
 			yield break;
 		}
-        isStar = true;
+        isAbsorbing = true;
         int count = Stars.Count;
         int i = 0;
         for (; i < count; i++) {
@@ -216,7 +216,7 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
 
 			// The power state is checked once per star, not during the wait below.
 			if (Game.GetInstance().propsState != PropsState.AbsorbStars) {
-                isStar = false;
+                isAbsorbing = false;
 				yield break;
 			}
 			
@@ -226,7 +226,7 @@ public class OreientationObstacle : MonoBehaviour , IOptimize {
 				yield return 0;
 			}
 		}
-        isStar = false;
+        isAbsorbing = false;
 	}
 
 	public IEnumerator StartFlyStar(Vector3 localPos) {	
