@@ -70,9 +70,9 @@ public class ObjPool
 		if (item != null) {
 			if (item.objs.Count > 0) {
 		
-				GameObject gameObj1 = item.objs.ToArray()[0];
+				GameObject gameObj = item.objs.ToArray()[0];
 				item.objs.RemoveAt(0);
-				return gameObj1;
+				return gameObj;
 				
 			}
 		}

@@ -34,8 +34,8 @@ public class PhisicsManager {
 
         // Up speed H·t/2 under gravity H returns after t and peaks at 14.14/8, about 1.77, for
         // every speed.
-        float PlayerY = H * airTime / 2;
-        return PlayerY;
+        float upSpeed = H * airTime / 2;
+        return upSpeed;
     }
 
     public float GetDownSpeed(float gravity_f)

@@ -25,21 +25,21 @@ public class PropsNae : AnimManagerBase {
     
 	protected override void OnTriggerEnter(Collider other)
 	{
-		bool chick = false;
+		bool isHit = false;
 		if (other.gameObject.name.Equals("playerBody"))
         {
-			chick = true;
+			isHit = true;
 		}
 		else if (other.gameObject.name.Equals("gunBullet") && m_bIsInRoad)
         {
-			chick = true;
+			isHit = true;
 			if (PlayerControl.Pc.m_bulletControl)
             {
                 PlayerControl.Pc.m_bulletControl.OnChangeEffectLenght(transform.position);
             }
 		}
 		
-		if (!chick) {
+		if (!isHit) {
 			return;
 		}
 		
@@ -57,9 +57,9 @@ public class PropsNae : AnimManagerBase {
 
 		GameObject goNaeBoom=SceneControl.Instance.LoadParticeResEffect("effect","Effects-bao","_bigger");
 		
-		Transform tempBaoParent=goNaeBoom.transform;
-		tempBaoParent.parent=transform;
-		tempBaoParent.position=midPos;
+		Transform baoTran=goNaeBoom.transform;
+		baoTran.parent=transform;
+		baoTran.position=midPos;
 		
 		ParticleSystem goNaeParSys=goNaeBoom.GetComponent<ParticleSystem>();
 		if(goNaeParSys){

@@ -10,8 +10,8 @@ public class TurnForkLogic : MonoBehaviour
         {
             // A relative whose parent is named "left" (any case) goes to left; any other goes to
             // right.
-            TurnRelativeLogic[] relateivetions = transform.GetComponentsInChildren<TurnRelativeLogic>(false);
-            foreach (TurnRelativeLogic relative in relateivetions)
+            TurnRelativeLogic[] relatives = transform.GetComponentsInChildren<TurnRelativeLogic>(false);
+            foreach (TurnRelativeLogic relative in relatives)
             {
                 if (relative.transform.parent.name.ToLower().Equals("left"))
                 {
