@@ -21,11 +21,10 @@ public class PropsAttack : PropsBase {
 				PlayerControl.Pc.CreateBulletControl();
 			}
             
-			Vector3 handVec3=new Vector3(0,0.5f,0);
 			Game.GetInstance().propsAttackTouchCount_n++;
             // The -1 values are passed through unchanged; there is no jump path here, unlike the
             // magnet.
-            PlayerControl.Pc.UniversalPropsEvent(PropsState.Attack, Game.GetInstance().propsAttackTime_f, null, handVec3, -1, -1, 1.1f);
+            PlayerControl.Pc.UniversalPropsEvent(PropsState.Attack, Game.GetInstance().propsAttackTime_f, null, new Vector3(0, 0.5f, 0), -1, -1, 1.1f);
 			isFirstTouch_b=false;
 			gameObject.SetActive(false);
 

@@ -9,9 +9,8 @@ public class PropsDoubleStars : PropsBase {
 		if(other.gameObject.name.Equals("playerBody") && (f_tempTime-m_fLastTouchTime>3.0f)){
 			// Double stars always clears current props, even if double stars is already active.
 			PlayerControl.Pc.RemoveAllProps();
-			Vector3 handVec3=new Vector3(0,0.5f,0);
 			Game.GetInstance().propsDoubleStarsTouchCount_n++;
-            PlayerControl.Pc.UniversalPropsEvent(PropsState.DoubleStars, Game.GetInstance().propsDoubleStarsTime_f, null, handVec3, -1, -1, 1.1f);
+            PlayerControl.Pc.UniversalPropsEvent(PropsState.DoubleStars, Game.GetInstance().propsDoubleStarsTime_f, null, new Vector3(0, 0.5f, 0), -1, -1, 1.1f);
 			Sound.getInstance().Play("voice_xiaotian",1.0f,false,true);
 			gameObject.SetActive(false);
 

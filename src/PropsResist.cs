@@ -14,14 +14,12 @@ public class PropsResist : PropsBase {
 			Sound.getInstance().Play("voice_jiaoshou",1.0f,false,true);
 			if(Game.GetInstance().propsState!=PropsState.Resist){
 				PlayerControl.Pc.RemoveAllProps();
-				string prefName="Effects-baohuzhao1";
                 // The shield effect is loaded onto the body 0.8 units up, only when the shield is
                 // not already active.
-                SceneControl.Instance.ReconsResouceLoad("effect", prefName, PlayerControl.Pc.PlayerBody, Vector3.up * 0.8f, 0, false);
+                SceneControl.Instance.ReconsResouceLoad("effect", "Effects-baohuzhao1", PlayerControl.Pc.PlayerBody, Vector3.up * 0.8f, 0, false);
 			}
-			Vector3 handVec3 = new Vector3(0, 0.5f, 0);
 			Game.GetInstance().propsResistTouchCount_n++;
-            PlayerControl.Pc.UniversalPropsEvent(PropsState.Resist, Game.GetInstance().propsResistTime_f, null, handVec3, -1, -1, 1.1f);
+            PlayerControl.Pc.UniversalPropsEvent(PropsState.Resist, Game.GetInstance().propsResistTime_f, null, new Vector3(0, 0.5f, 0), -1, -1, 1.1f);
 			isFirstTouch_b=false;
 			gameObject.SetActive(false);
 
