@@ -98,10 +98,9 @@ public class PropsNae : AnimManagerBase {
 
 	protected virtual void DeathCameraAnchor(float offset_f)
     {
-		Transform parent_tran = MainCameControl.Mc.Tranself;
 		// Reparented to the camera so the local positions follow it; it is restored in
 		// DeathCameraAnchorEnd.
-		transform.parent = parent_tran;
+		transform.parent = MainCameControl.Mc.Tranself;
 		Vector3 start_v3 = MainCameControl.Mc.DeathAnchorStart;
 		start_v3.x = offset_f;
 		Vector3 end_v3 = MainCameControl.Mc.DeathAnchorEnd;

@@ -38,8 +38,7 @@ public class StarGameConfig : MonoBehaviour
     {
         self_tran = transform;
 
-        GameObject temp_p = new GameObject();
-        starParent_tran = temp_p.transform;
+        starParent_tran = new GameObject().transform;
         starParent_tran.name = "starParent";
         starParent_tran.parent = self_tran;
         starParent_tran.localPosition = Vector3.zero;
