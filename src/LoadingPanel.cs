@@ -66,7 +66,7 @@ public class LoadingPanel : PanelBase
 		addPicArray ();
 		// The integer Range excludes its upper bound, so with 3 pictures the index is 0, 1 or 2;
 		// with no pictures the indexing throws.
-		int index = (int)UnityEngine.Random.Range (0, picArray.Count);
+		int index = UnityEngine.Random.Range (0, picArray.Count);
 		bg.mainTexture = picArray [index];
 	}
 	public void ShowLoadingProgress(float index,float sum,bool manuelHide = true)
