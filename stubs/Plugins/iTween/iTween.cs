@@ -217,8 +217,7 @@ public class iTween : MonoBehaviour
 					Vector3 ahead = PathPoint(path, Mathf.Min(1f, f + 0.05f)) - pos;
 					if (f < 1f && ahead.sqrMagnitude > 1e-8f)
 					{
-						Quaternion look = Quaternion.LookRotation(isLocal && t.parent != null ? t.parent.TransformDirection(ahead) : ahead);
-						t.rotation = look;
+						t.rotation = Quaternion.LookRotation(isLocal && t.parent != null ? t.parent.TransformDirection(ahead) : ahead);
 					}
 				}
 				if (isLocal) t.localPosition = pos;
