@@ -8,14 +8,14 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float timeField, realField, fixedDeltaTimeField = 0.02f, timeScaleField = 1f;
+		static float timeField, realtimeField, fixedDeltaTimeField = 0.02f, timeScaleField = 1f;
 		static int frameCountField;
 
 		public static float time { get { return timeField; } }
 		public static float deltaTime { get { return Engine.FrameTime * timeScaleField; } }
 		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
 		public static float fixedDeltaTime { get { return fixedDeltaTimeField; } set { fixedDeltaTimeField = value; } }
-		public static float realtimeSinceStartup { get { return realField; } }
+		public static float realtimeSinceStartup { get { return realtimeField; } }
 		public static int frameCount { get { return frameCountField; } }
 		public static float timeScale { get { return timeScaleField; } set { timeScaleField = value; } }
 
@@ -23,13 +23,13 @@ namespace UnityEngine
 		{
 			frameCountField++;
 			timeField += deltaTime;
-			realField += Engine.FrameTime;
+			realtimeField += Engine.FrameTime;
 		}
 
 		internal static void Reset()
 		{
 			timeField = 0f;
-			realField = 0f;
+			realtimeField = 0f;
 			frameCountField = 0;
 			timeScaleField = 1f;
 			fixedDeltaTimeField = 0.02f;
