@@ -14,7 +14,7 @@ public class LoadingPanel : PanelBase
     /// </summary>
     UISlider progress;
 
-    private static LoadingPanel Instacne;
+    private static LoadingPanel instance;
     
     public LoadingPanel()
     { }
@@ -24,7 +24,7 @@ public class LoadingPanel : PanelBase
 
     void Awake()
     {
-        Instacne = this;
+        instance = this;
         
         bg = transform.Find("Background").GetComponent<UITexture>();
 
@@ -38,7 +38,7 @@ public class LoadingPanel : PanelBase
 		setBackground ();
     }
 
-    public static LoadingPanel GetInstance() { return Instacne; }
+    public static LoadingPanel GetInstance() { return instance; }
 
     public override void activePanel()
     {
@@ -75,7 +75,7 @@ public class LoadingPanel : PanelBase
         progress.value = index / sum;
         if (progress.value >= 1.0f)
         {
-            if (manuelHide && manuelHide)
+            if (manuelHide)
             {
                 UIManager.getInstance().activePanel("LoadingPanel", false);
             }
